@@ -1,0 +1,18 @@
+using IxveZoUploader;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using OrientationEnum = Autodesk.Revit.DB.Architecture.RoomOrientation;
+
+namespace RalsaTo
+{
+    /// <summary>
+    /// UNKNOWN is kept for any view that is not a sheet, model view or schedule.
+    /// </summary>
+    public enum VIEW_TYPE
+    {
+        SHEET,
+        MODEL,
+        SCHEDULE,
+        UNKNOWN
+    }
+}

@@ -1,0 +1,495 @@
+using UploadToFP.Classes;
+using RalsaTo.Extensions;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace RalsaTo
+{
+    /// <summary>
+    /// Instances from the parameterless constructor keep _id at 0 and FragmentType at its default.
+    /// </summary>
+    public class Fragment : RalnoTo.DocumentTask
+    {
+        private int _id;
+        private bool _upload;
+
+        public Fragment()
+        {
+
+        }
+       
+        public Fragment(Autodesk.Revit.DB.View view)
+        {
+            // Set before the null check, so even a fragment made from a null view is marked for
+            // upload.
+            Upload = true;
+            if (view == null)
+            {          
+                FragmentType = VIEW_TYPE.UNKNOWN;
+                return;
+            }
+            this.ElementId = view.Id;
+            Name = view.ViewName;
+            FragmentType = VIEW_TYPE.UNKNOWN;
+            // Later checks overwrite earlier ones. A view of none of these classes stays UNKNOWN.
+            if (view is Autodesk.Revit.DB.ViewSheet)
+                FragmentType = VIEW_TYPE.SHEET;
+            if (view is Autodesk.Revit.DB.ViewSchedule)
+                FragmentType = VIEW_TYPE.SCHEDULE;
+            if ((view is Autodesk.Revit.DB.ViewPlan) || (view is Autodesk.Revit.DB.View3D))
+                FragmentType = VIEW_TYPE.MODEL;
+        }
+
+        /// <summary>
+        /// The id is kept as a plain int, and each read builds a new ElementId. Compare ids by
+        /// IntegerValue, not by reference.
+        /// </summary>
+        private Autodesk.Revit.DB.ElementId ElementId
+        {
+            get
+            {
+                return new Autodesk.Revit.DB.ElementId(this._id);
+            }
+            set
+            {
+                this._id = value.IntegerValue;
+            }
+        }
+
+        public Autodesk.Revit.DB.ElementId GetId()
+        {
+            return new Autodesk.Revit.DB.ElementId(this._id);
+        }
+
+        internal VIEW_TYPE FragmentType
+        {
+            get;
+            set;
+        }
+        public bool Upload
+        {
+            get { return _upload; }
+            set { _upload = value; OnPropertyChanged("Upload"); }
+        }
+    }
+
+    public class FragmentFullModel : Fragment
+    {
+        /// <summary>
+        /// IFC export starts selected and RVT does not.
+        /// </summary>
+        private bool _IFC = true;
+        private bool _RVT;
+
+        public FragmentFullModel(Autodesk.Revit.DB.View view) : base(view) { }
+
+        public bool IFC
+        {
+            get { return _IFC; }
+            set { _IFC = value; OnPropertyChanged("IFC"); }
+        }
+
+        public bool RVT
+        {
+            get { return _RVT; }
+            set { _RVT = value; OnPropertyChanged("RVT"); }
+        }
+
+    }
+
+    public class FragmentModel : Fragment
+    {
+        public FragmentModel(Autodesk.Revit.DB.View view) : base(view) { }
+
+        /// <summary>
+        /// All 3D views come first and plans follow, whatever the input order. Other view types are
+        /// dropped.
+        /// </summary>
+        public static IEnumerable<FragmentModel> GetFragments(IEnumerable<Autodesk.Revit.DB.View> views)
+        {
+            var view3Ds = views.OfType<Autodesk.Revit.DB.View3D>();
+            var viewPlans = views.OfType<Autodesk.Revit.DB.ViewPlan>();
+
+            var modelViews = new List<Autodesk.Revit.DB.View>();
+            modelViews.AddRange(view3Ds);
+            modelViews.AddRange(viewPlans);
+
+            // Lazy: each enumeration of the result builds new FragmentModel objects, so choices
+            // made on one enumeration are lost on the next.
+            foreach (var view in modelViews)
+            {
+                yield return new FragmentModel(view);
+            }
+        }
+    }
+
+    public class FragmentSchedule : Fragment
+    {
+        /// <summary>
+        /// This constructor leaves XLS and CSV false, unlike the one taking a schedule.
+        /// </summary>
+        public FragmentSchedule()
+        { 
+        }
+
+        public FragmentSchedule(Autodesk.Revit.DB.ViewSchedule view) : base(view)
+        {
+            XLS = true;
+            CSV = true;
+        }
+
+        /// <summary>
+        /// Lazy, like FragmentModel.GetFragments: every enumeration yields fresh objects.
+        /// </summary>
+        public static IEnumerable<FragmentSchedule> GetFragments(IEnumerable<Autodesk.Revit.DB.ViewSchedule> schedules)
+        {
+            foreach (var schedule in schedules)
+            {
+                yield return new FragmentSchedule(schedule);
+            }
+        }
+
+        public bool XLS
+        {
+            get { return _XLS; }
+            set { _XLS = value; OnPropertyChanged("XLS"); }
+        }
+
+        public bool CSV
+        {
+            get { return _CSV; }
+            set { _CSV = value; OnPropertyChanged("CSV"); }
+        }
+
+        private bool _XLS;
+
+        private bool _CSV;
+    }
+
+    public class FragmentSheet : Fragment
+    {
+        public FragmentSheet(Autodesk.Revit.DB.ViewSheet view) : base(view)
+        {
+            // The base constructor has already set Name to the view name. For example, sheet
+            // "A101" named "Plan" becomes "A101 - Plan".
+            Name = String.Format("{0} - {1}", view.SheetNumber, this.Name);
+
+            DWG = true;
+            DXF = true;
+            PNG = true;
+            PDF = true;
+        }
+
+        /// <summary>
+        /// Lazy: every enumeration yields fresh objects.
+        /// </summary>
+        public static IEnumerable<FragmentSheet> GetFragments(IEnumerable<Autodesk.Revit.DB.ViewSheet> sheets)
+        {
+            foreach (var sheet in sheets)
+            {
+                yield return new FragmentSheet(sheet);
+            }
+        }
+
+        public bool DWG
+        {
+            get { return _DWG; }
+            set { _DWG = value; OnPropertyChanged("DWG"); }
+        }
+        public bool DXF
+        {
+            get { return _DXF; }
+            set { _DXF = value; OnPropertyChanged("DXF"); }
+        }
+        public bool PNG
+        {
+            get { return _PNG; }
+            set { _PNG = value; OnPropertyChanged("PNG"); }
+        }
+        public bool PDF
+        {
+            get { return _PDF; }
+            set { _PDF = value; OnPropertyChanged("PDF"); }
+        }
+        private bool _DWG;
+        private bool _DXF;
+        private bool _PNG;
+        private bool _PDF;
+    }
+
+    public class ProjectSettingsManager
+    {
+        #region Members
+        private Autodesk.Revit.DB.Element _element;
+        private Autodesk.Revit.DB.ExtensibleStorage.Schema _schema;
+        private Autodesk.Revit.DB.ExtensibleStorage.Entity _entity;
+        private ProjectSettingsData _data;
+        private static Dictionary<Autodesk.Revit.DB.Document, ProjectSettingsManager> _cache;
+        private Guid _schemaGuid = new Guid("2F19B4B6-B978-477A-821E-A091DE3213D9");
+        #endregion
+
+        static ProjectSettingsManager()
+        {
+            _cache = new Dictionary<Autodesk.Revit.DB.Document, ProjectSettingsManager>();
+        }
+
+        /// <summary>
+        /// There is one manager per open document, cached until that document raises
+        /// DocumentClosing. Repeated calls return the same settings instance.
+        /// </summary>
+        public static ProjectSettingsData GetSettings(Autodesk.Revit.DB.Document document)
+        {
+            ProjectSettingsManager mngr = null;
+
+            if (_cache.TryGetValue(document, out mngr))
+                return mngr._data;
+
+            mngr = new ProjectSettingsManager(document);
+            return mngr._data;
+        }
+
+        private ProjectSettingsManager(Autodesk.Revit.DB.Document document)
+        {
+            var collector = new Autodesk.Revit.DB.FilteredElementCollector(document).OfClass(typeof(Autodesk.Revit.DB.ProjectInfo));
+            // Settings live on the document's ProjectInfo element. First throws if the collector
+            // finds none.
+            this._element = collector.ToElements().First();
+
+            // Reuse the schema if this GUID is already registered. Build it only when absent.
+            this._schema = Autodesk.Revit.DB.ExtensibleStorage.Schema.Lookup(_schemaGuid);
+            if (this._schema == null)
+            {
+                this._schema = GetStorageSchema();
+            }
+
+            this._entity = this._element.GetEntity(this._schema);
+            // An element without this entity returns one with no schema, so start a fresh, empty
+            // entity.
+            if (this._entity == null || this._entity.Schema == null)
+            {
+                this._entity = new Autodesk.Revit.DB.ExtensibleStorage.Entity(_schema);
+            }
+
+            // "Data" must match the field name added in GetStorageSchema.
+            var field = this._schema.GetField("Data");
+            var prop = this._entity.Get<String>(field);
+            // An unset or empty field yields default settings.
+            if (string.IsNullOrEmpty(prop))
+            {
+                this._data = new ProjectSettingsData();
+            }
+            else
+            {
+                this._data = Deserialize<ProjectSettingsData>(prop);
+            }
+
+            // Only reached on a cache miss, so Add does not meet a key that is already present.
+            _cache.Add(document, this);
+
+            // Every later change rewrites the whole XML into the entity through SetEntity. Because
+            // that modifies the document, changes must happen while a transaction is open on it.
+            this._data.PropertyChanged += OnSettingsChanged;
+            document.DocumentClosing += OnDocumentClosing;
+        }
+
+        private void OnDocumentClosing(object sender, Autodesk.Revit.DB.Events.DocumentClosingEventArgs e)
+        {
+            // After removal, the next GetSettings rereads the settings from the model.
+            _cache.Remove(_element.Document);
+        }
+
+        private void OnSettingsChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            var prop = Serialize<ProjectSettingsData>(this._data);
+            
+            var field = this._schema.GetField("Data");
+            this._entity.Set<String>(field, prop);
+
+            this._element.SetEntity(this._entity);
+        }
+
+        #region Helpers
+        private static string Serialize<T>(T value)
+        {
+            // Null serializes to null, and Deserialize maps null or empty back to default(T).
+            if (value == null)
+            {
+                return null;
+            }
+
+            XmlSerializer xmlserializer = new XmlSerializer(typeof(T));
+            XmlWriterSettings settings = new XmlWriterSettings();
+
+            settings.Encoding = new UnicodeEncoding(false, false); 
+            settings.Indent = true;
+            settings.OmitXmlDeclaration = false;
+
+            using (StringWriter textWriter = new StringWriter())
+            {
+                // The XmlWriter is disposed before ToString so its buffered output reaches the
+                // StringWriter.
+                using (XmlWriter xmlWriter = XmlWriter.Create(textWriter, settings))
+                {
+                    xmlserializer.Serialize(xmlWriter, value);
+                }
+                return textWriter.ToString();
+            }
+        }
+
+        private static T Deserialize<T>(string xml)
+        {
+            if (string.IsNullOrEmpty(xml))
+            {
+                return default(T);
+            }
+
+            XmlSerializer xs = new XmlSerializer(typeof(T));
+            XmlReaderSettings rs = new XmlReaderSettings();
+            using (StringReader textReader = new StringReader(xml))
+            using (XmlReader xmlReader = XmlReader.Create(textReader, rs))
+            {
+                return (T)xs.Deserialize(xmlReader);
+            }
+        }
+        #endregion
+
+        #region StorageSchema
+        /// <summary>
+        /// A schema is fixed once registered under its GUID. Changing its name, access or fields
+        /// needs a new GUID.
+        /// </summary>
+        private Autodesk.Revit.DB.ExtensibleStorage.Schema GetStorageSchema()
+        {
+            Autodesk.Revit.DB.ExtensibleStorage.SchemaBuilder schemaBuilder = new Autodesk.Revit.DB.ExtensibleStorage.SchemaBuilder(_schemaGuid);
+            schemaBuilder.SetSchemaName("UploadersylaNexData");
+            schemaBuilder.SetWriteAccessLevel(Autodesk.Revit.DB.ExtensibleStorage.AccessLevel.Public);
+            schemaBuilder.SetReadAccessLevel(Autodesk.Revit.DB.ExtensibleStorage.AccessLevel.Public);
+            schemaBuilder.SetDocumentation("This schema stores project specific application data of sylaNex's uploader.");
+
+            // This single string field holds the whole serialized settings XML.
+            Autodesk.Revit.DB.ExtensibleStorage.FieldBuilder fieldBuilder = schemaBuilder.AddSimpleField("Data", typeof(string));
+            fieldBuilder.SetDocumentation("Data of sylaNex's uploader");
+
+            return schemaBuilder.Finish();
+        }
+        #endregion
+    }
+
+    public class ProjectSettingsData : Notifier
+    {
+        public ProjectSettingsData()
+        {
+            this.DWGSettings = new DWGSettings();
+            this.DWGSettings.PropertyChanged += ValueChanged;
+
+            this.IMGSettings = new IMGSettings();
+            this.IMGSettings.PropertyChanged += ValueChanged;
+
+            this.CSVSettings = new CSVSettings();
+            this.CSVSettings.PropertyChanged += ValueChanged;
+
+            this.IFCSettings = new IFCSettings();
+            this.IFCSettings.PropertyChanged += ValueChanged;
+        }
+
+        /// <summary>
+        /// Bubbles any child settings change up, so one subscription on this object covers them
+        /// all.
+        /// </summary>
+        private void ValueChanged(object sender, PropertyChangedEventArgs e)
+        {
+            NotifyPropertyChanged(e.PropertyName);
+        }
+
+        [XmlElement]
+        public DWGSettings DWGSettings
+        {
+            get;
+            set;
+        }
+
+        [XmlElement]
+        public IMGSettings IMGSettings
+        {
+            get;
+            set;
+        }
+
+        [XmlElement]
+        public CSVSettings CSVSettings
+        {
+            get;
+            set;
+        }
+
+        [XmlElement]
+        public IFCSettings IFCSettings
+        {
+            get;
+            set;
+        }
+    }
+
+    [Serializable]
+    public class DWGSettings : Notifier
+    {
+        public DWGSettings()
+        {
+        }
+    }
+
+    [Serializable]
+    public class IMGSettings : Notifier
+    {
+        public IMGSettings()
+        {
+        }
+    }
+
+    [Serializable]
+    public class CSVSettings : Notifier
+    {
+        [XmlElement]
+        public Autodesk.Revit.DB.ExportColumnHeaders ColumnHeaders
+        {
+            get { return _ColumnHeaders; }
+            set { _ColumnHeaders = value; NotifyPropertyChanged("ColumnHeaders"); }
+        }
+
+        [XmlElement]
+        public string FieldDelimiter
+        {
+            get { return _FieldDelimiter; }
+            set { _FieldDelimiter = value; NotifyPropertyChanged("FieldDelimiter"); }
+        }
+
+        [XmlElement]
+        public Boolean HeadersFootersBlanks
+        {
+            get { return _HeadersFootersBlanks; }
+            set { _HeadersFootersBlanks = value; NotifyPropertyChanged("HeadersFootersBlanks"); }
+        }
+
+        [XmlElement]
+        public Autodesk.Revit.DB.ExportTextQualifier TextQualifier
+        {
+            get { return _TextQualifier; }
+            set { _TextQualifier = value; NotifyPropertyChanged("TextQualifier"); }
+        }
+
+        /// <summary>
+        /// These defaults apply when the stored XML lacks an element: one header row, comma
+        /// delimiter and double-quote qualifier.
+        /// </summary>
+        private Autodesk.Revit.DB.ExportColumnHeaders _ColumnHeaders = Autodesk.Revit.DB.ExportColumnHeaders.OneRow;
+        private String _FieldDelimiter = ",";
+        private Boolean _HeadersFootersBlanks = false;
+        private Autodesk.Revit.DB.ExportTextQualifier _TextQualifier = Autodesk.Revit.DB.ExportTextQualifier.DoubleQuote;
+    }
+}

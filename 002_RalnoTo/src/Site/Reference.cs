@@ -1,0 +1,149 @@
+namespace RalnoTo.Site {
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name = "ObjectType", Namespace = "http://api.caltefen.com/2009/03")]
+    public enum ObjectType : int
+    {
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UNDEFINED = -1,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PROFILE = 0,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ENTERPRISE = 2,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        SITE = 3,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PROJECT = 4,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DOCUMENT = 5,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DOCUMENTFOLDER = 6,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DOCUMENTREVISION = 8,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ORGANISATIION = 9,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FILE = 15,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PERSONALFOLDER = 18,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        TASKFOLDER = 25,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DISCUSSIONFOLDER = 26,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        TASKITEM = 27,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DISCUSSIONITEM = 28,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CUSTOMFIELD = 47,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MARKUP = 52,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        REVISIONSTATUS = 53,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MARKUPREVISION = 54,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UNREGISTEREDFILE = 67,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        WORKFLOW = 72,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PERSONALCALENDAR = 78,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CONTAINERCALENDAR = 79,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CALENDARITEM = 80,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DYNAMICVIRTUALCONTAINER = 58,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        STATICVIRTUALCONTAINERREVISION = 62,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NOTIFICATION = 61,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ISSUE = 57,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        BATCHPRINT = 103,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        BATCHPRINTCONTAINER = 104,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UNREGISTEREDDOCUMENT = 105,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        GROUP = 16,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DISTRIBUTIONGROUP = 19,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FORM = 89,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CONTRACTEVENT = 130,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FORMTEMPLATE = 82,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FORMTASKITEM = 91,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CONTRACT = 129,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        SIMPLEDOCUMENT = 123,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="http://api.caltefen.com/2009/03", ConfigurationName="Site.ISite")]
+    public interface ISite {
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://api.caltefen.com/2009/03/ISite/Create", ReplyAction="http://api.caltefen.com/2009/03/ISite/CreateResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(RalnoTo.Site.FaultInfo), Action="http://api.caltefen.com/2009/03/ISite/CreateFaultInfoFault", Name="FaultInfo")]
+        RalnoTo.Site.MessageResponse Create(RalnoTo.Site.SiteMessageRequest request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://api.caltefen.com/2009/03/ISite/Retrieve", ReplyAction="http://api.caltefen.com/2009/03/ISite/RetrieveResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(RalnoTo.Site.FaultInfo), Action="http://api.caltefen.com/2009/03/ISite/RetrieveFaultInfoFault", Name="FaultInfo")]
+        RalnoTo.Site.SiteMessageResponse Retrieve(RalnoTo.Site.IDMessageRequest request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://api.caltefen.com/2009/03/ISite/Update", ReplyAction="http://api.caltefen.com/2009/03/ISite/UpdateResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(RalnoTo.Site.FaultInfo), Action="http://api.caltefen.com/2009/03/ISite/UpdateFaultInfoFault", Name="FaultInfo")]
+        RalnoTo.Site.MessageResponse Update(RalnoTo.Site.SiteMessageRequest request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://api.caltefen.com/2009/03/ISite/Delete", ReplyAction="http://api.caltefen.com/2009/03/ISite/DeleteResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(RalnoTo.Site.FaultInfo), Action="http://api.caltefen.com/2009/03/ISite/DeleteFaultInfoFault", Name="FaultInfo")]
+        RalnoTo.Site.MessageResponse Delete(RalnoTo.Site.IDMessageRequest request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://api.caltefen.com/2009/03/ISite/RetrieveDefaultInfo", ReplyAction="http://api.caltefen.com/2009/03/ISite/RetrieveDefaultInfoResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(RalnoTo.Site.FaultInfo), Action="http://api.caltefen.com/2009/03/ISite/RetrieveDefaultInfoFaultInfoFault", Name="FaultInfo")]
+        RalnoTo.Site.SiteMessageResponse RetrieveDefaultInfo(RalnoTo.Site.IDMessageRequest request);
+    }
+}

@@ -1,0 +1,9 @@
+using RalnoTo.Oauth;
+
+namespace RalnoTo.UserControls
+{
+	/// <summary>
+	/// Handlers receive the sender and a ConnectionArgs describing the new connection state.
+	/// </summary>
+	public delegate void OnConnectionChanged(object sender, ConnectionArgs arg);
+}
