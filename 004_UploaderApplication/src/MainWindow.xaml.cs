@@ -174,35 +174,35 @@ namespace UploaderApplication
 
 			switch (p.State)
 			{
-				case FileState.Success: //upload is successful
+				case FileState.FINISHED: //upload is successful
 					task.Done = true;
 					task.ProgressValue = 100;
 					task.Status = "Uploaded";
 					break;
 
-				case FileState.Started: //uploading is started
+				case FileState.STARTED: //uploading is started
 					task.ProgressValue = 0;
 					task.Status = "Uploading";
 					break;
 
-				case FileState.RevisionClash: //revision clash occured
+				case FileState.REVISION_CLASH: //revision clash occured
 					task.ProgressValue = 0;
 					task.Status = "Revision clash";
 					break;
 				
-				case FileState.Error: //some error occured during upload
+				case FileState.ERROR: //some error occured during upload
 					// Error and connection failure leave the bar half full so they differ visibly
 					// from a stopped or clashing file at zero.
 					task.ProgressValue = 50;
 					task.Status = "Error";
 					break;
 
-				case FileState.ConnectionFailure: //cannot connect
+				case FileState.CONNECTION_FAILURE: //cannot connect
 					task.ProgressValue = 50;
 					task.Status = "Connection failure";
 					break;
 				
-				case FileState.Stopped: //uploading stopped 
+				case FileState.STOPPED: //uploading stopped 
 					task.ProgressValue = 0;
 					task.Status = "Stopped";
 					break;
@@ -414,8 +414,9 @@ namespace UploaderApplication
 			if (file != null)
 			{
 				var task = _tasks.Where(t => t.Document.MainFile == file || t.Document.AttachedFiles.Contains(file)).FirstOrDefault(); ;
-				// The document is looked up on the service by name to get the guid the clash
-				// dialog needs.
+				// The document is looked up on the service by name, in the task's folder, to get the
+				// guid the clash dialog needs.
+				_connection.DocumentContainerContextID = task.TargetDirectory;
 				Guid guid = DocumentHelper.GetDocumentGuid(task.Document.Name, _connection);
 
 				ReferenceClashDialog d = new ReferenceClashDialog(guid, _connection);
@@ -428,11 +429,11 @@ namespace UploaderApplication
 					// Resetting the main file and its attachments to Stopped hides the Fix button
 					// and lets the next retry upload them again.
 					task.Document.MainFile.Status = "";
-					task.Document.MainFile.State = FileState.Stopped;
+					task.Document.MainFile.State = FileState.STOPPED;
 					foreach (var f in task.Document.AttachedFiles)
 					{
 						f.Status = "";
-						f.State = FileState.Stopped;
+						f.State = FileState.STOPPED;
 					}
 				}
 			}
@@ -456,7 +457,7 @@ namespace UploaderApplication
 		{
 			// The value is unboxed directly, so it must be a FileState; any other type throws.
 			FileState state = (FileState)value;
-			if (state == FileState.RevisionClash)
+			if (state == FileState.REVISION_CLASH)
 				return Visibility.Visible;
 			return Visibility.Hidden;
 		}

@@ -1,7 +1,5 @@
-using IxveZoUploader;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using OrientationEnum = Autodesk.Revit.DB.Architecture.RoomOrientation;
 
 namespace RalsaTo
 {

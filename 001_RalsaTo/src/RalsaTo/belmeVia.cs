@@ -1,4 +1,3 @@
-using UploadToFP.Classes;
 using RalsaTo.Extensions;
 using System;
 using System.Collections.Generic;
@@ -386,16 +385,9 @@ namespace RalsaTo
         public ProjectSettingsData()
         {
             this.DWGSettings = new DWGSettings();
-            this.DWGSettings.PropertyChanged += ValueChanged;
-
             this.IMGSettings = new IMGSettings();
-            this.IMGSettings.PropertyChanged += ValueChanged;
-
             this.CSVSettings = new CSVSettings();
-            this.CSVSettings.PropertyChanged += ValueChanged;
-
             this.IFCSettings = new IFCSettings();
-            this.IFCSettings.PropertyChanged += ValueChanged;
         }
 
         /// <summary>
@@ -410,30 +402,37 @@ namespace RalsaTo
         [XmlElement]
         public DWGSettings DWGSettings
         {
-            get;
-            set;
+            get { return _DWGSettings; }
+            // Subscribed in the setter, so the settings that XmlSerializer sets when reading them back
+            // are watched too.
+            set { _DWGSettings = value; _DWGSettings.PropertyChanged += ValueChanged; }
         }
 
         [XmlElement]
         public IMGSettings IMGSettings
         {
-            get;
-            set;
+            get { return _IMGSettings; }
+            set { _IMGSettings = value; _IMGSettings.PropertyChanged += ValueChanged; }
         }
 
         [XmlElement]
         public CSVSettings CSVSettings
         {
-            get;
-            set;
+            get { return _CSVSettings; }
+            set { _CSVSettings = value; _CSVSettings.PropertyChanged += ValueChanged; }
         }
 
         [XmlElement]
         public IFCSettings IFCSettings
         {
-            get;
-            set;
+            get { return _IFCSettings; }
+            set { _IFCSettings = value; _IFCSettings.PropertyChanged += ValueChanged; }
         }
+
+        private DWGSettings _DWGSettings;
+        private IMGSettings _IMGSettings;
+        private CSVSettings _CSVSettings;
+        private IFCSettings _IFCSettings;
     }
 
     [Serializable]

@@ -1,17 +1,10 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using RalnoTo.DocumentAPI;
-using RalnoTo.RepositoryAPI;
-using RalnoTo.LogInAPI;
-using RalnoTo.MetaDataAPI;
-using RalnoTo.QueryAPI;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media;
-using RalnoTo.ConnectionManager;
 using System.Windows.Media.Effects;
 using System.IO;
-using RalnoTo.RightsAPI;
 
 namespace RalnoTo.UserControls
 {

@@ -1,5 +1,3 @@
-using RalnoTo.Oauth;
-
 namespace RalnoTo.UserControls
 {
 	/// <summary>

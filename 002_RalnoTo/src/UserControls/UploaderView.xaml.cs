@@ -1,7 +1,6 @@
 using System.Windows.Data;
 using System;
 using System.IO;
-using RalnoTo.DocumentAPI;
 using System.Windows.Media.Imaging;
 using System.Windows.Media;
 

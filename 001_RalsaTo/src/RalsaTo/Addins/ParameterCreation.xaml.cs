@@ -62,8 +62,16 @@ namespace RalsaTo.Addins
                 var apply = logInWindow.ShowDialog();
                 if (apply ?? false)
                 {
-                    Application4P.Connection = logInWindow.Connection;
-
+                    // The custom fields belong to a container, so a context is chosen after the log-in,
+                    // as the Log in command does.
+                    var ctxWindow = new ContextSelectionWindow();
+                    ctxWindow.Connection = logInWindow.Connection;
+                    revitMainWindowHandle.SetAsOwnerTo(ctxWindow);
+                    if (ctxWindow.ShowDialog() != true)
+                    {
+                        return Result.Cancelled;
+                    }
+                    Application4P.Connection = ctxWindow.Connection;
                 }
                 else
                 {
@@ -264,16 +272,14 @@ namespace RalsaTo.Addins
             var parameterStorageType = parameter.StorageType;
             switch (field.DataType)
             {
-                case CustomFieldType.TEXT:
+                case CustomFieldType.STRING:
                     return parameterStorageType == Autodesk.Revit.DB.StorageType.String;
-                case CustomFieldType.MULTI_LINE_TEXT:
-                    return parameterStorageType == Autodesk.Revit.DB.StorageType.String;
-                case CustomFieldType.NUMBER:
+                case CustomFieldType.NUMERIC:
                     return parameterStorageType == Autodesk.Revit.DB.StorageType.Double;
-                case CustomFieldType.SI_NO_NA:
-                    // SI_NO_NA maps to YesNo, which Revit stores as an integer 0 or 1.
+                case CustomFieldType.BOOLEAN:
+                    // BOOLEAN maps to YesNo, which Revit stores as an integer 0 or 1.
                     return parameterStorageType == Autodesk.Revit.DB.StorageType.Integer;
-                case CustomFieldType.LIST:
+                case CustomFieldType.SELECTION:
                     return parameterStorageType == Autodesk.Revit.DB.StorageType.String;
                 default:
                     return false;
@@ -284,15 +290,13 @@ namespace RalsaTo.Addins
         {
             switch (field.DataType)
             {
-                case CustomFieldType.TEXT:
+                case CustomFieldType.STRING:
                     return ParameterType.Text;
-                case CustomFieldType.MULTI_LINE_TEXT:
-                    return ParameterType.Text;
-                case CustomFieldType.NUMBER:
+                case CustomFieldType.NUMERIC:
                     return ParameterType.Number;
-                case CustomFieldType.SI_NO_NA:
+                case CustomFieldType.BOOLEAN:
                     return ParameterType.YesNo;
-                case CustomFieldType.LIST:
+                case CustomFieldType.SELECTION:
                     return ParameterType.Text;
                 // Unknown field types are created as text. IsTypeCompatible rejects them
                 // afterwards, so they are reported as errors instead of being silently set.
@@ -323,23 +327,20 @@ namespace RalsaTo.Addins
 
             switch (field.DataType)
             {
-                case CustomFieldType.TEXT:
+                case CustomFieldType.STRING:
                     parameter.Set(field.Value);
                     break;
-                case CustomFieldType.MULTI_LINE_TEXT:
-                    parameter.Set(field.Value);
-                    break;
-                case CustomFieldType.NUMBER:
+                case CustomFieldType.NUMERIC:
                     double d = field.GetDouble();
                     parameter.Set(d);
                     break;
-                case CustomFieldType.SI_NO_NA:
+                case CustomFieldType.BOOLEAN:
                     bool b = field.GetBool();
                     // Revit stores YesNo parameters as integers, so true becomes 1 and false
                     // becomes 0.
                     parameter.Set(b ? 1 : 0);
                     break;
-                case CustomFieldType.LIST:
+                case CustomFieldType.SELECTION:
                     parameter.Set(field.Value);
                     break;
                 default:

@@ -111,13 +111,13 @@ namespace RalsaTo.Addins
                             validationField.Value = parameter.AsDouble().ToString(CultureInfo.InvariantCulture);
                             break;
                         case StorageType.Integer:
-                            // IsTypeCompatible accepts Float only with Double storage, so in the
-                            // Integer case only Bool is ever reached.
-                            if (validationField.DataType == CustomFieldType.Float)
+                            // IsTypeCompatible accepts NUMERIC only with Double storage, so in the
+                            // Integer case only BOOLEAN is ever reached.
+                            if (validationField.DataType == CustomFieldType.NUMERIC)
                             {
                                 validationField.Value = parameter.AsInteger().ToString(CultureInfo.InvariantCulture);
                             }
-                            else if (validationField.DataType == CustomFieldType.Bool)
+                            else if (validationField.DataType == CustomFieldType.BOOLEAN)
                             {
                                 // Any nonzero integer maps to "True", and only 0 maps to "False".
                                 validationField.Value = parameter.AsInteger() == 0 ? Boolean.FalseString : Boolean.TrueString;
@@ -177,15 +177,13 @@ namespace RalsaTo.Addins
         {
             switch (field.DataType)
             {
-                case CustomFieldType.Str:
+                case CustomFieldType.STRING:
                     return parameter.StorageType == StorageType.String;
-                case CustomFieldType.TextBox:
-                    return parameter.StorageType == StorageType.String;
-                case CustomFieldType.Float:
+                case CustomFieldType.NUMERIC:
                     return parameter.StorageType == StorageType.Double;
-                case CustomFieldType.Bool:
+                case CustomFieldType.BOOLEAN:
                     return parameter.StorageType == StorageType.Integer;
-                case CustomFieldType.Date:
+                case CustomFieldType.DATE:
                     return parameter.StorageType == StorageType.String;
                 default:
                     return false;
@@ -330,6 +328,12 @@ namespace RalsaTo.Addins
 
             try
             {
+                // The fragments carry the custom fields into the task list the export builds.
+                if (!FillInCustomFields())
+                {
+                    return;
+                }
+
                 var taskList = new _4P.UploadTaskList(_tempDirectory);
                 #region Export full model
 
