@@ -73,7 +73,8 @@ namespace RalnoTo
         }
 
         /// <summary>
-        /// Creation time of the newest file in the source directory; GetLatestTaskList orders by it.
+        /// Creation time of the newest file in the source directory, DateTime.MinValue when there is
+        /// none; GetLatestTaskList orders by it.
         /// </summary>
         public DateTime LatestFileCreated
         {
@@ -81,7 +82,7 @@ namespace RalnoTo
             {
                 if (SourceDirectory == null || !Directory.Exists(SourceDirectory))
                     return DateTime.MinValue;
-                return Directory.EnumerateFiles(SourceDirectory).Select(File.GetCreationTime).DefaultIfEmpty(Directory.GetCreationTime(SourceDirectory)).Max();
+                return Directory.EnumerateFiles(SourceDirectory).Select(File.GetCreationTime).DefaultIfEmpty(DateTime.MinValue).Max();
             }
         }
 

@@ -94,7 +94,6 @@ namespace UploaderApplication
 				catch (System.Exception)
 				{
 					ShowError("Specified connection session is not valid.", () => Close());
-					Close();
 					return;
 				}
 

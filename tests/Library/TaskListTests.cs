@@ -64,17 +64,23 @@ namespace Tests.Library
             var older = new UploadTaskList(Paths.GetNewTempDataDir());
             System.Threading.Thread.Sleep(1100);
             var newer = new UploadTaskList(Paths.GetNewTempDataDir());
+            string empty = null;
             try
             {
                 newer.Add(new UploadTask { Document = new DocumentTask { Name = "Newest" } });
                 newer.Save();
+                Assert.Equal("Newest", Uploader.GetLatestTaskList().Single().Document.Name);
 
+                // A still newer folder that holds no file (an Upload cancelled in the add-in) is passed over.
+                System.Threading.Thread.Sleep(1100);
+                empty = Paths.GetNewTempDataDir();
                 Assert.Equal("Newest", Uploader.GetLatestTaskList().Single().Document.Name);
             }
             finally
             {
                 older.DeleteSourceDirectory(true);
                 newer.DeleteSourceDirectory(true);
+                if (empty != null) Directory.Delete(empty);
             }
         }
     }

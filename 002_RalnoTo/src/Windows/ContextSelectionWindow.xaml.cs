@@ -12,6 +12,9 @@ namespace RalnoTo.Windows
         public ContextSelectionWindow()
         {
             InitializeComponent();
+            // The navigator records the chosen folder in the settings; they are saved on close,
+            // as LogInControl saves them on unload.
+            this.Closed += (sender, args) => RalnoTo.Properties.Settings.Default.Save();
         }
 
         /// <summary>

@@ -42,9 +42,8 @@ namespace RalsaTo.Addins
                         Properties.Settings.Default.Save();
                         return Result.Succeeded;
                     }
-                    // A declined log-out is reported as Failed, whereas a declined log-in below is
-                    // reported as Cancelled.
-                    return Result.Failed;
+                    // A declined log-out is reported as Cancelled, as a declined log-in below.
+                    return Result.Cancelled;
                 }
                 else
                 {

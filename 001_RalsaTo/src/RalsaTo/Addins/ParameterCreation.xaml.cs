@@ -115,8 +115,8 @@ namespace RalsaTo.Addins
 
             var result = this.ShowDialog();
 
-            // The three outcomes map to buttons: true is OK after a commit, null is Cancel or the
-            // window being closed, and false is never set by the handlers shown here.
+            // True is OK after a commit; Cancel or the window being closed makes ShowDialog answer
+            // false, never null.
             if (result.GetValueOrDefault(false)) // Clicked OK.
             {
                 TaskDialog.Show("Information", "Parameters were set to Project Information.");
@@ -128,7 +128,7 @@ namespace RalsaTo.Addins
             }
             else if (!result.Value)
             {
-                return Result.Failed;
+                return Result.Cancelled;
             }
 
             return Result.Cancelled;
@@ -141,8 +141,8 @@ namespace RalsaTo.Addins
         /// <param name="e"></param>
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
-            // A null DialogResult leads Execute to return Cancelled. Closing with the window's own
-            // close button also leaves it null.
+            // ShowDialog then answers false, which Execute reports as Cancelled. Closing with the
+            // window's own close button does the same.
             this.DialogResult = null;
             this.Close();
         }
@@ -279,6 +279,7 @@ namespace RalsaTo.Addins
                 case CustomFieldType.BOOLEAN:
                     // BOOLEAN maps to YesNo, which Revit stores as an integer 0 or 1.
                     return parameterStorageType == Autodesk.Revit.DB.StorageType.Integer;
+                case CustomFieldType.DATE:
                 case CustomFieldType.SELECTION:
                     return parameterStorageType == Autodesk.Revit.DB.StorageType.String;
                 default:
@@ -296,6 +297,7 @@ namespace RalsaTo.Addins
                     return ParameterType.Number;
                 case CustomFieldType.BOOLEAN:
                     return ParameterType.YesNo;
+                case CustomFieldType.DATE:
                 case CustomFieldType.SELECTION:
                     return ParameterType.Text;
                 // Unknown field types are created as text. IsTypeCompatible rejects them
@@ -340,6 +342,7 @@ namespace RalsaTo.Addins
                     // becomes 0.
                     parameter.Set(b ? 1 : 0);
                     break;
+                case CustomFieldType.DATE:
                 case CustomFieldType.SELECTION:
                     parameter.Set(field.Value);
                     break;

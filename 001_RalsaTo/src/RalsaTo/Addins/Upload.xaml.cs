@@ -211,18 +211,17 @@ namespace RalsaTo.Addins
                 TaskDialog.Show("Error", "It was not possible to export data: " + ex.Message, TaskDialogCommonButtons.Ok);
 
                 // When the folder exists and holds files, Explorer is opened on it so the partial
-                // output can be inspected; the delete branch only runs when the folder does not
-                // exist.
+                // output can be inspected; an empty folder is deleted.
                 if (Directory.Exists(_tempDirectory))
                 {
                     if (Directory.EnumerateFiles(_tempDirectory).Any())
                     {
                         Process.Start("Explorer.exe", _tempDirectory);
                     }
-                }
-                else
-                {
-                    DeleteTemporalFolder();
+                    else
+                    {
+                        DeleteTemporalFolder();
+                    }
                 }
                 return Result.Failed;
             }
@@ -303,11 +302,10 @@ namespace RalsaTo.Addins
                 {
                     using (ZipOutputStream zip = new ZipOutputStream(zipFile))
                     {
-                        zip.PutNextEntry(Path.GetFileName(ifcFile));
-
-                        // Set after PutNextEntry, which is the order DotNetZip reads it in for the
-                        // current entry.
+                        // Set before PutNextEntry, which reads it for the new entry.
                         zip.CompressionLevel = CompressionLevel.BestCompression;
+
+                        zip.PutNextEntry(Path.GetFileName(ifcFile));
 
 
                         ifcStream.CopyTo(zip);

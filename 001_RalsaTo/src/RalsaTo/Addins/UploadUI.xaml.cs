@@ -184,6 +184,7 @@ namespace RalsaTo.Addins
                 case CustomFieldType.BOOLEAN:
                     return parameter.StorageType == StorageType.Integer;
                 case CustomFieldType.DATE:
+                case CustomFieldType.SELECTION:
                     return parameter.StorageType == StorageType.String;
                 default:
                     return false;

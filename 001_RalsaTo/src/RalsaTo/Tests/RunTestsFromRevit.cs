@@ -91,12 +91,11 @@ namespace RalsaTo.Tests
                             catch (Exception ex)
                             {
                                 failed++;
-                                if (ex is AssertFailedException)
+                                if ((ex.InnerException ?? ex) is AssertFailedException)
                                 {
                                     // Invoke wraps whatever the test throws in
-                                    // TargetInvocationException, so the check against
-                                    // AssertFailedException normally misses and the wrapped
-                                    // exception reaches this branch instead.
+                                    // TargetInvocationException, so the assertion is the inner
+                                    // exception.
                                     if (ex.InnerException!=null)
                                     {
                                         ex = ex.InnerException;
