@@ -68,20 +68,12 @@ namespace CalteFenService
                         results.Add(new OperationResult { IndexInBatch = results.Count, Message = string.Format("Document {0} does not exist.", ids.ID) });
                         continue;
                     }
-                    IEnumerable<Rev> revisions = doc.Revisions;
-                    if (ids.RetrievalType == RetrievalType.RetrieveParentInfoOnly || ids.RetrievalType == RetrievalType.RetrieveHeaderInfoOnly)
-                        revisions = new Rev[0];
-                    else if (ids.RetrievalType == RetrievalType.RetrieveParentChildInfoForCurrentRevision)
-                        revisions = doc.Revisions.Skip(doc.Revisions.Count - 1);
-                    else if (ids.RetrievalType == RetrievalType.RetrieveParentAndAllChildrenInfoForSuppliedChildIDs)
-                        revisions = doc.Revisions.Where(r => ids.ChildIDs != null && ids.ChildIDs.Contains(r.ID));
-
                     infos.Add(new DocumentInfo
                     {
                         ID = doc.ID,
                         Name = doc.Name,
                         ParentID = doc.Parent.ID,
-                        Revisions = revisions.Select(r => new RevisionInfo
+                        Revisions = doc.Revisions.Select(r => new RevisionInfo
                         {
                             ID = r.ID,
                             ParentID = doc.ID,

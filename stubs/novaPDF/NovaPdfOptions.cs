@@ -1,6 +1,6 @@
 // Stand-in for the novaPDF printer driver's interop library Interop.novapiLib and its Globals.NovaOptions
-// (a printer driver, a device that cannot be had here): it keeps the printers, profiles and profile options
-// set on it. It checks no licence key and makes none.
+// (a printer driver, a device that cannot be had here): it keeps the profiles and profile options set on it.
+// It checks no licence key and makes none.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -29,15 +29,12 @@ namespace Interop.novapiLib
         /// <summary>The error code of a profile that exists already.</summary>
         public const uint NV_PROFILE_EXISTS = 0xD5DA0006;
 
-        private readonly List<string> _printers = new List<string>();
         private readonly Dictionary<string, Dictionary<string, object>> _profiles = new Dictionary<string, Dictionary<string, object>>();
-        private string _printer;
         private string _activeProfile = "";
         private int _activePublic;
 
         public void Initialize(string printerName, string registeredName, string licenseKey, string applicationName)
         {
-            _printer = printerName;
         }
 
         public void RegisterLicenseKey(string registeredName, string licenseKey, string applicationName)
@@ -46,13 +43,10 @@ namespace Interop.novapiLib
 
         public void AddNovaPrinter2(string printerName)
         {
-            _printers.Add(printerName);
-            _printer = printerName;
         }
 
         public void DeleteNovaPrinter2(string printerName, int flags)
         {
-            _printers.Remove(printerName);
         }
 
         /// <summary>Changes apply at once; the bracket has nothing to collect.</summary>

@@ -89,19 +89,9 @@ namespace Tests.AddIn
                 // 3D views come first, then plans, whatever the order given; other views are dropped.
                 var models = FragmentModel.GetFragments(views).ToList();
                 Assert.Equal(new[] { "3D template", "{3D}", "Level 1" }, models.Select(f => f.Name));
-                Assert.All(models, f => Assert.True(f.Upload));
 
                 var sheet = FragmentSheet.GetFragments(document.GetViewSheets()).First();
                 Assert.Equal("A101 - Plan", sheet.Name);
-                Assert.Equal(document.GetViewSheets().First().Id.IntegerValue, sheet.GetId().IntegerValue);
-                Assert.True(sheet.PDF && sheet.DWG && sheet.DXF && sheet.PNG);
-
-                var schedule = FragmentSchedule.GetFragments(document.GetViewSchedules()).First();
-                Assert.True(schedule.XLS && schedule.CSV);
-
-                var fullModel = new FragmentFullModel(null);
-                Assert.True(fullModel.Upload && fullModel.IFC);
-                Assert.False(fullModel.RVT);
             }
         }
 

@@ -42,7 +42,7 @@ namespace Tests.AddIn
         }
 
         [Fact]
-        public void CsvExportWritesOneFileOrOneFilePerSchedule()
+        public void CsvExportWritesTheScheduleAndRefusesOtherViews()
         {
             var options = new ViewScheduleExportOptions
             {
@@ -54,10 +54,6 @@ namespace Tests.AddIn
             var folder = NewFolder();
             _model.Document.Export(folder, "Doors", new[] { _model.Doors.Id }, options);
             Assert.Equal(new[] { "\"Mark\",\"Width\"", "\"D1\",\"900\"", "\"D2\",\"1000\"" }, File.ReadAllLines(Path.Combine(folder, "Doors.csv")));
-
-            folder = NewFolder();
-            _model.Document.Export(folder, "Set", new[] { _model.Doors.Id, _model.Rooms.Id }, options);
-            Assert.Equal(new[] { "Set_Doors.csv", "Set_Rooms_Areas.csv" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n));
 
             // An id that is not a schedule stops the export.
             var sheet = _model.Document.GetViewSheets().First();

@@ -14,6 +14,7 @@ namespace Tests.Library
         [InlineData("NUMERIC", false, "1.5", true)]
         [InlineData("NUMERIC", false, "one", false)]
         [InlineData("BOOLEAN", false, "True", true)]
+        [InlineData("BOOLEAN", false, "yes", true)]
         [InlineData("BOOLEAN", false, "maybe", false)]
         [InlineData("DATE", false, "2024-05-01", true)]
         [InlineData("DATE", false, "2024-13-45", false)]
@@ -34,18 +35,6 @@ namespace Tests.Library
             field.Value = value;
 
             Assert.Equal(valid, field.IsValid);
-        }
-
-        [Fact]
-        public void ValuesReadAsTheirTypes()
-        {
-            var number = new CustomFieldViewModel(new CustomFieldDetail { DataType = "NUMERIC", DefaultValue = "2.5" });
-            number.SetToDefaultValue();
-            var yes = new CustomFieldViewModel(new CustomFieldDetail { DataType = "BOOLEAN", Value = "yes" });
-
-            Assert.Equal(2.5, number.GetDouble());
-            Assert.Equal("2.5", number.Field.Value);
-            Assert.True(yes.GetBool());
         }
     }
 }

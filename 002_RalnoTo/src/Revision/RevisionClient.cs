@@ -122,12 +122,6 @@ namespace RalnoTo.Revision
         RalnoTo.Revision.RevisionMessageResponse IRevision.RetrieveRevisionInfo(RalnoTo.Revision.DocumentMessageRequestRetrieval request) {
             return base.Channel.RetrieveRevisionInfo(request);
         }
-        public RalnoTo.Revision.OperationResult[] RetrieveRevisionInfo(string ContextID, string ContextType, string Token, RalnoTo.Revision.IDMessageRequestParentChildMultiple[] DocumentAndRevisionIDs, out RalnoTo.Revision.RevisionInfo[] RevisionInfos) {
-            RalnoTo.Revision.DocumentMessageRequestRetrieval inValue = new RalnoTo.Revision.DocumentMessageRequestRetrieval(ContextID, ContextType, Token, DocumentAndRevisionIDs);
-            RalnoTo.Revision.RevisionMessageResponse retVal = ((IRevision)(this)).RetrieveRevisionInfo(inValue);
-            RevisionInfos = retVal.RevisionInfos;
-            return retVal.OperationResults;
-        }
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         RalnoTo.Revision.MessageResponse IRevision.UploadFile(RalnoTo.Revision.DocumentFileContentMessageRequest request) {

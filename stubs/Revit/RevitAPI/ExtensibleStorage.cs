@@ -10,9 +10,8 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
     public class Field
     {
-        internal Field(string name, Type valueType) { FieldName = name; ValueType = valueType; }
+        internal Field(string name) { FieldName = name; }
         public string FieldName { get; }
-        public Type ValueType { get; }
     }
 
     public class Schema
@@ -20,10 +19,9 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         private static readonly Dictionary<Guid, Schema> _registered = new Dictionary<Guid, Schema>();
         internal readonly Dictionary<string, Field> Fields = new Dictionary<string, Field>();
 
-        internal Schema(Guid guid, string name) { GUID = guid; SchemaName = name; }
+        internal Schema(Guid guid) { GUID = guid; }
 
         public Guid GUID { get; }
-        public string SchemaName { get; }
 
         public static Schema Lookup(Guid guid)
         {
@@ -51,30 +49,24 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
     {
         internal FieldBuilder(Field field) { Field = field; }
         internal Field Field { get; }
-        internal string Documentation { get; private set; }
-        public FieldBuilder SetDocumentation(string documentation) { Documentation = documentation; return this; }
+        public FieldBuilder SetDocumentation(string documentation) { return this; }
     }
 
     public class SchemaBuilder
     {
         private readonly Guid _guid;
-        private string _name;
         private readonly List<FieldBuilder> _fields = new List<FieldBuilder>();
 
         public SchemaBuilder(Guid guid) { _guid = guid; }
 
-        internal AccessLevel ReadAccessLevel { get; private set; }
-        internal AccessLevel WriteAccessLevel { get; private set; }
-        internal string Documentation { get; private set; }
-
-        public SchemaBuilder SetSchemaName(string name) { _name = name; return this; }
-        public SchemaBuilder SetReadAccessLevel(AccessLevel level) { ReadAccessLevel = level; return this; }
-        public SchemaBuilder SetWriteAccessLevel(AccessLevel level) { WriteAccessLevel = level; return this; }
-        public SchemaBuilder SetDocumentation(string documentation) { Documentation = documentation; return this; }
+        public SchemaBuilder SetSchemaName(string name) { return this; }
+        public SchemaBuilder SetReadAccessLevel(AccessLevel level) { return this; }
+        public SchemaBuilder SetWriteAccessLevel(AccessLevel level) { return this; }
+        public SchemaBuilder SetDocumentation(string documentation) { return this; }
 
         public FieldBuilder AddSimpleField(string name, Type type)
         {
-            var builder = new FieldBuilder(new Field(name, type));
+            var builder = new FieldBuilder(new Field(name));
             _fields.Add(builder);
             return builder;
         }
@@ -82,7 +74,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         /// <summary>Registers the schema for the session; a second schema with the same GUID throws.</summary>
         public Schema Finish()
         {
-            var schema = new Schema(_guid, _name);
+            var schema = new Schema(_guid);
             foreach (var builder in _fields)
             {
                 schema.Fields.Add(builder.Field.FieldName, builder.Field);
@@ -111,11 +103,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         public void Set<T>(Field field, T value)
         {
-            if (CheckField(field).ValueType != typeof(T))
-            {
-                throw new ArgumentException("The value type does not match the field " + field.FieldName + ".");
-            }
-            _values[field.FieldName] = value;
+            _values[CheckField(field).FieldName] = value;
         }
 
         private Field CheckField(Field field)

@@ -31,7 +31,7 @@ namespace Autodesk.Revit.DB
     {
         internal DefinitionFile(string filename)
         {
-            Filename = filename;
+            _filename = filename;
             Groups = new DefinitionGroups(this);
             foreach (var line in File.ReadAllLines(filename))
             {
@@ -43,7 +43,7 @@ namespace Autodesk.Revit.DB
             }
         }
 
-        public string Filename { get; }
+        private readonly string _filename;
         public DefinitionGroups Groups { get; }
 
         internal void Write()
@@ -54,7 +54,7 @@ namespace Autodesk.Revit.DB
                 lines.Add("GROUP\t" + group.Name);
                 lines.AddRange(group.Definitions.Select(d => $"PARAM\t{d.GUID}\t{d.Name}\t{d.ParameterType}\t{group.Name}"));
             }
-            File.WriteAllLines(Filename, lines);
+            File.WriteAllLines(_filename, lines);
         }
     }
 

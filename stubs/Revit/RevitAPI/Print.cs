@@ -83,14 +83,13 @@ namespace Autodesk.Revit.DB
     {
         internal PrintManager(Document document) { ViewSheetSetting = new ViewSheetSetting(document); }
 
-        public string PrinterName { get; private set; }
         public PrintRange PrintRange { get; set; }
         public ViewSheetSetting ViewSheetSetting { get; }
         public bool PrintToFile { get; set; }
         public string PrintToFileName { get; set; }
         public bool CombinedFile { get; set; }
 
-        public void SelectNewPrintDriver(string printerName) { PrinterName = printerName; }
+        public void SelectNewPrintDriver(string printerName) { }
 
         /// <summary>The settings are used as they are set.</summary>
         public void Apply() { }
@@ -102,8 +101,7 @@ namespace Autodesk.Revit.DB
             {
                 throw new InvalidOperationException("Only printing to a file is possible here.");
             }
-            var lines = new List<string> { "Printed on " + PrinterName + ":" };
-            lines.AddRange(ViewSheetSetting.CurrentViewSheetSet.Views.Select(v => v is ViewSheet s ? s.SheetNumber + " - " + s.Name : v.Name));
+            var lines = ViewSheetSetting.CurrentViewSheetSet.Views.Select(v => v is ViewSheet s ? s.SheetNumber + " - " + s.Name : v.Name);
             File.WriteAllBytes(PrintToFileName, OnePagePdf(lines));
             return true;
         }

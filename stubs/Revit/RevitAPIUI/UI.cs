@@ -1,6 +1,6 @@
 // Stand-in for Revit's Autodesk.Revit.UI (RevitAPIUI.dll of the host program, which cannot be had here):
 // the add-in interfaces a host calls, the application and document a command works on, the ribbon that
-// keeps the tabs, panels and buttons an add-in adds, and task dialogs written to the console.
+// keeps the tabs and each panel's buttons an add-in adds, and task dialogs written to the console.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -72,14 +72,8 @@ namespace Autodesk.Revit.UI
         public PushButtonData(string name, string text, string assemblyName, string className)
         {
             Name = name;
-            Text = text;
-            AssemblyName = assemblyName;
-            ClassName = className;
         }
         public string Name { get; }
-        public string Text { get; }
-        public string AssemblyName { get; }
-        public string ClassName { get; }
     }
 
     public class RibbonItem
@@ -103,8 +97,6 @@ namespace Autodesk.Revit.UI
     public class RibbonPanel
     {
         private readonly List<RibbonItem> _items = new List<RibbonItem>();
-        internal RibbonPanel(string name) { Name = name; }
-        public string Name { get; }
         public bool Enabled { get; set; }
 
         public RibbonItem AddItem(PushButtonData data)
@@ -121,27 +113,23 @@ namespace Autodesk.Revit.UI
 
     public class UIControlledApplication
     {
-        private readonly Dictionary<string, List<RibbonPanel>> _tabs = new Dictionary<string, List<RibbonPanel>>();
+        private readonly HashSet<string> _tabs = new HashSet<string>();
 
         public void CreateRibbonTab(string tabName)
         {
-            if (_tabs.ContainsKey(tabName))
+            if (!_tabs.Add(tabName))
             {
                 throw new ArgumentException("The ribbon tab " + tabName + " exists already.");
             }
-            _tabs.Add(tabName, new List<RibbonPanel>());
         }
 
         public RibbonPanel CreateRibbonPanel(string tabName, string panelName)
         {
-            List<RibbonPanel> panels;
-            if (!_tabs.TryGetValue(tabName, out panels))
+            if (!_tabs.Contains(tabName))
             {
                 throw new ArgumentException("There is no ribbon tab " + tabName + ".");
             }
-            var panel = new RibbonPanel(panelName);
-            panels.Add(panel);
-            return panel;
+            return new RibbonPanel();
         }
     }
 
