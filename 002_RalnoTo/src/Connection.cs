@@ -367,7 +367,16 @@ namespace RalnoTo
                 // Each read makes a network call with the current token. Cache the result if it is
                 // needed repeatedly.
                 STScontractClient client = GetSTSClient();
-                STS.UserInfo userInfo = client.RetrieveUserProfileInfo(this.SessionToken);
+                STS.UserInfo userInfo;
+                try
+                {
+                    userInfo = client.RetrieveUserProfileInfo(this.SessionToken);
+                }
+                catch
+                {
+                    client.Abort();
+                    throw;
+                }
                 client.Close();
 
                 return userInfo;
@@ -396,11 +405,12 @@ namespace RalnoTo
                     // either value changes the signature.
                     this._token = client.Issue(username, password, GetSignature(username, password), appID);
                 }
-                catch (EndpointNotFoundException ex)
+                catch (Exception ex) when ((ex is CommunicationException && !(ex is FaultException)) || ex is TimeoutException)
                 {
                     _token = null;
                     return null;
                 }
+                // A fault is the service's own answer, so it counts as rejected credentials.
                 catch (Exception)
                 {
                     this._token = null;
@@ -443,12 +453,23 @@ namespace RalnoTo
         public void Close()
         {
             // With no token, nothing is sent to the service. Otherwise the session is cancelled
-            // first, and only then is the local token cleared.
+            // first, and then the local token is cleared, even when the cancel call fails.
             if (this._token != null)
             {
                 STScontractClient client = this.GetSTSClient();
-                client.Cancel(this.SessionToken);
-                this._token = null;
+                try
+                {
+                    client.Cancel(this.SessionToken);
+                }
+                catch
+                {
+                    client.Abort();
+                    throw;
+                }
+                finally
+                {
+                    this._token = null;
+                }
 
                 client.Close();
             }

@@ -21,6 +21,14 @@ namespace RalnoTo
         public bool Done { get; set; }
 
         /// <summary>
+        /// IDs of the document and the revision that Uploader created for this task; a retry
+        /// uploads the files not Done into them. Empty until then.
+        /// </summary>
+        public Guid DocumentID { get; set; }
+
+        public Guid RevisionID { get; set; }
+
+        /// <summary>
         /// Set by Uploader when the revision clashes; the task is then left for a later run.
         /// </summary>
         public bool Skip { get; set; }

@@ -107,7 +107,9 @@ namespace RalnoTo
                 RevisionAuthor = t.RevisionAuthor,
                 TaskCreated = t.TaskCreated,
                 Done = t.Done,
-                Skip = t.Skip
+                Skip = t.Skip,
+                DocumentID = t.DocumentID,
+                RevisionID = t.RevisionID
             }).ToList();
 
             using (FileStream fs = File.Create(TaskFile))

@@ -84,6 +84,11 @@ namespace RalnoTo
             // errors from earlier lists are not kept.
             Exceptions = new List<Exception>();
 
+            // No list, as GetLatestTaskList gives for an upload folder without task-list folders,
+            // leaves nothing to do.
+            if (tasks == null)
+                return;
+
             var tasksToDo = (from t in tasks
                             where !t.Done
                             select t).ToList();
@@ -206,6 +211,8 @@ namespace RalnoTo
             // the task pending and the queue files are kept for the next run.
             if (ids == null || ids.Length != 2)
                 throw new Exception(String.Format("Revision of '{0}' wasn't created", task.Document.Name));
+            task.DocumentID = ids[0];
+            task.RevisionID = ids[1];
 
             RevisionClient rClient = _connection.GetRevisionClient();
             {
@@ -261,10 +268,11 @@ namespace RalnoTo
 
                     // Process attached files
                     if (task.Document.AttachedFiles != null)
-                        foreach (var file in task.Document.AttachedFiles)
+                        foreach (var file in task.Document.AttachedFiles.Where(f => !f.Done))
                         {
                             // Each attachment has its own try so one failing file does not stop
-                            // the others; its Done stays false and the task is retried.
+                            // the others; its Done stays false and the task is retried into the
+                            // same revision, where only the files not Done are uploaded.
                             try
                             {
                                 if (ShouldUploadContinue())
@@ -333,10 +341,23 @@ namespace RalnoTo
             // Skip is reset on every attempt so a clash seen on an earlier run does not suppress
             // this one.
             task.Skip = false;
+
+            // A revision created on an earlier run of this task gets the files still to upload.
+            if (task.RevisionID != Guid.Empty)
+                return new Guid[] { task.DocumentID, task.RevisionID };
             
             // Try find document by name
             QueryListClient qlClient = _connection.GetQueryListClient();            
-            Guid docGuid = Helpers.DocumentHelper.GetDocumentGuid(task.TargetDirectory, task.Document.Name, _connection.SessionToken, qlClient);
+            Guid docGuid;
+            try
+            {
+                docGuid = Helpers.DocumentHelper.GetDocumentGuid(task.TargetDirectory, task.Document.Name, _connection.SessionToken, qlClient);
+            }
+            catch
+            {
+                qlClient.Abort();
+                throw;
+            }
             qlClient.Close();
 
             // Get document status
@@ -376,10 +397,10 @@ namespace RalnoTo
 
                         // Operation results
                         revClient.Close();
-                        if (result != null && result[0].Success)
+                        if (result != null && result.Length > 0 && result[0].Success)
                             ids = new Guid[] { result[0].ObjectID, result[0].ObjectChildID };
                         else
-                            throw new Exception(String.Format("New revision of existing document '{0}'was not created: {1}", task.Document.Name, result[0].Message));
+                            throw new Exception(String.Format("New revision of existing document '{0}'was not created: {1}", task.Document.Name, result != null && result.Length > 0 ? result[0].Message : "no result"));
                     }
 
                 }
@@ -419,7 +440,7 @@ namespace RalnoTo
                     if (result != null && result.Length > 0 && result[0].Success)
                         ids = new Guid[] { result[0].ObjectID, result[0].ObjectChildID };
                     else
-                        throw new Exception(String.Format("New revision of the new document '{0}' was not created: {1}", task.Document.Name, result[0].Message));
+                        throw new Exception(String.Format("New revision of the new document '{0}' was not created: {1}", task.Document.Name, result != null && result.Length > 0 ? result[0].Message : "no result"));
                 }
             }
 
@@ -455,7 +476,7 @@ namespace RalnoTo
         private void UploadFile(bool primary, string filePath, Guid documentId, Guid revisionId, RevisionClient client)
         {
             var results = default(RalnoTo.Revision.OperationResult[]);
-            // If the file is missing, results stays null and the else branch below is taken.
+            // If the file is missing, results stays null and FileNotFoundException is thrown below.
             if (File.Exists(filePath))
             {
                 RalnoTo.Revision.FileInfo fileInfo = new RalnoTo.Revision.FileInfo();
@@ -465,12 +486,18 @@ namespace RalnoTo
                 fileInfo.PrimaryFile = primary;
 
                 // The stream length is sent as the declared size before the stream content itself.
-                var fileStream = new FileStream(filePath, FileMode.Open);
-                fileInfo.SizeInBytes = fileStream.Length;
+                var fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
+                try
+                {
+                    fileInfo.SizeInBytes = fileStream.Length;
 
-                results = client.UploadFile(null, null, documentId, fileInfo, revisionId, 0, _connection.SessionToken, fileStream);
-                fileStream.Close();
-                fileStream.Dispose();
+                    results = client.UploadFile(null, null, documentId, fileInfo, revisionId, 0, _connection.SessionToken, fileStream);
+                }
+                finally
+                {
+                    fileStream.Close();
+                    fileStream.Dispose();
+                }
             }
 
             // The local file is deleted only after the service reports success, so a failed upload
@@ -480,6 +507,8 @@ namespace RalnoTo
                 System.IO.File.Delete(filePath);
                 return;
             }
+            else if (results == null)
+                throw new FileNotFoundException(String.Format("File '{0}' doesn't exist.", filePath), filePath);
             else
                 throw new Exception(results[0].Message);
         }

@@ -82,6 +82,23 @@ namespace Tests.Library
                 newer.DeleteSourceDirectory(true);
                 if (empty != null) Directory.Delete(empty);
             }
+
+            // An upload folder without task lists has no latest one, and processing it does nothing.
+            string dataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            string emptyHome = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", emptyHome);
+            try
+            {
+                Assert.Null(Uploader.GetLatestTaskList());
+                var uploader = new Uploader(null);
+                uploader.ProcessLatestTaskList();
+                Assert.Empty(uploader.Exceptions);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
+                Directory.Delete(emptyHome, true);
+            }
         }
     }
 }

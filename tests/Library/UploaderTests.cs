@@ -82,6 +82,38 @@ namespace Tests.Library
         }
 
         [Fact]
+        public void RetryUploadsWhatFailedIntoTheRevisionItCreated()
+        {
+            var connection = SignedInToDrawings();
+            string name = "Retry test " + Guid.NewGuid();
+            var tasks = NewTaskList(connection, name, "A");
+            string attached = tasks[0].Document.AttachedFiles[0].FilePath;
+            File.Delete(attached);
+            try
+            {
+                var states = Process(new Uploader(connection), tasks);
+                Assert.Equal(new[] { "sheet.pdf STARTED", "sheet.pdf FINISHED", "sheet.dwg STARTED", "sheet.dwg ERROR" }, states);
+                Assert.False(tasks.Single().Done);
+
+                // The attachment is back; the saved list is run again, as UploaderApplication does.
+                File.WriteAllText(attached, "sheet.dwg again");
+                var retry = new UploadTaskList(tasks.SourceDirectory);
+                var uploader = new Uploader(connection);
+                states = Process(uploader, retry);
+
+                Assert.Equal(new[] { "sheet.dwg STARTED", "sheet.dwg FINISHED" }, states);
+                Assert.Empty(uploader.Exceptions);
+                Assert.True(retry.Single().Done);
+                Assert.Equal("sheet.dwg again", File.ReadAllText(Path.Combine(_service.UploadsFolder, name, "A", "attached", "sheet.dwg")));
+                Assert.Equal(new[] { "A" }, RevisionHelper.GetDocumentRevisions(DocumentHelper.GetDocumentGuid(name, connection), connection));
+            }
+            finally
+            {
+                tasks.DeleteSourceDirectory(true);
+            }
+        }
+
+        [Fact]
         public void RevisionClashLeavesTheTaskToFix()
         {
             var connection = SignedInToDrawings();

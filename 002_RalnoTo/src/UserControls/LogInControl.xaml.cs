@@ -153,10 +153,12 @@ namespace RalnoTo.UserControls
                 else
                     OnConnectionChanged();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                // The error is shown and the log-in stays open for another try, as for the
+                // outcomes above.
                 this._connection = new Connection();
-                OnConnectionChanged();
+                System.Windows.MessageBox.Show(this.Window, ex.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 

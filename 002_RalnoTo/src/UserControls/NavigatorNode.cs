@@ -107,12 +107,12 @@ namespace RalnoTo.UserControls
             if (path_array.Length > 1)
                 if (is_me_match)
                 {
-                    // Expanding first loads the children, so Children holds real nodes and not the
-                    // placeholder.
+                    // Expanding first loads the children, so Children holds real nodes; when the
+                    // load fails only the null placeholder is there, and it is passed over.
                     IsExpanded = true;
                     // For "A/B/C" the children receive "B/C".
                     string chilren_path = string.Join(_pathDelimiter.ToString(), path_array.Skip(1).ToArray());
-                    foreach (var child in Children)
+                    foreach (var child in Children.Where(c => c != null))
                         child.SelectPath(chilren_path);
                 }
         }

@@ -29,19 +29,24 @@ namespace RalnoTo.UserControls
                     image = RalnoTo.Properties.Resources.Enterprise;
                     break;
                 case ContextType.DOCUMENTFOLDER:
-                    image = new System.Drawing.Bitmap(RalnoTo.Properties.Resources.Folder);
+                    using (System.Drawing.Bitmap resource = RalnoTo.Properties.Resources.Folder)
+                        image = new System.Drawing.Bitmap(resource);
                     break;
                 case ContextType.PROJECT:
-                    image = new System.Drawing.Bitmap(RalnoTo.Properties.Resources.Project);
+                    using (System.Drawing.Bitmap resource = RalnoTo.Properties.Resources.Project)
+                        image = new System.Drawing.Bitmap(resource);
                     break;
                 case ContextType.SITE:
-                    image = new System.Drawing.Bitmap(RalnoTo.Properties.Resources.Site);
+                    using (System.Drawing.Bitmap resource = RalnoTo.Properties.Resources.Site)
+                        image = new System.Drawing.Bitmap(resource);
                     break;
                 case ContextType.DYNAMICVIRTUALCONTAINER:
-                    image = new System.Drawing.Bitmap(RalnoTo.Properties.Resources.DVC);
+                    using (System.Drawing.Bitmap resource = RalnoTo.Properties.Resources.DVC)
+                        image = new System.Drawing.Bitmap(resource);
                     break;
                 case ContextType.TASKFOLDER:
-                    image = new System.Drawing.Bitmap(RalnoTo.Properties.Resources.Task);
+                    using (System.Drawing.Bitmap resource = RalnoTo.Properties.Resources.Task)
+                        image = new System.Drawing.Bitmap(resource);
                     break;
                 // this should not be the case
                 case ContextType.DOCUMENT:
@@ -53,7 +58,8 @@ namespace RalnoTo.UserControls
             {
                 BitmapImage bmImage = new BitmapImage();
                 // The GDI+ bitmap is re-encoded as PNG in memory because WPF cannot bind a
-                // System.Drawing.Bitmap directly.
+                // System.Drawing.Bitmap directly; it is disposed once encoded.
+                using (image)
                 using (MemoryStream memory = new MemoryStream())
                 {
                     image.Save(memory, System.Drawing.Imaging.ImageFormat.Png);
