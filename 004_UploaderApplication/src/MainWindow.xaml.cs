@@ -24,6 +24,7 @@ namespace UploaderApplication
 		RalnoTo.Connection _connection;
 		UploadTaskList _tasks;
 		BackgroundWorker _worker;
+		RoutedEventHandler _popupOK, _popupCancel, _errorCancel;
 
 		public RalnoTo.Connection Connection
 		{
@@ -110,7 +111,6 @@ namespace UploaderApplication
 					ObjectDataProvider odp = new ObjectDataProvider();
 					odp.ObjectInstance = _tasks;
 					DataContext = odp;
-					btnStart_Click(null, null);
 				}
 			}
 			else //show connection window
@@ -154,6 +154,9 @@ namespace UploaderApplication
 				_connection = null;
 				ShowMessage("You have to log-in as a user who had created the files before.", () => Close()); 
 			}
+			// A folder and session passed in start the upload at once, once the author is checked.
+			else if (app.Source != null)
+				btnStart_Click(null, null);
 		}
 
 		private void InitWorker()
@@ -167,9 +170,10 @@ namespace UploaderApplication
 		void _worker_ProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
 			Progress p = e.UserState as Progress;
-			// Rows are matched by file name only, so two tasks with the same file name in
-			// different folders would update the first match.
-			var task = Tasks.Files.Where(f => f.Name == p.FileName).FirstOrDefault();
+			// Rows are matched by the full path of the reported file; a file no longer listed is
+			// passed over.
+			var task = Tasks.Files.Where(f => f.FilePath == p.FilePath).FirstOrDefault();
+			if (task == null) return;
 
 			switch (p.State)
 			{
@@ -341,10 +345,8 @@ namespace UploaderApplication
 			{
 				_worker.CancelAsync();
 				btnStart.Content = "Retry";
-				btnStart.IsEnabled = true;
-				// Tasks are pruned while the worker may still be running, since CancelAsync only
-				// sets a flag.
-				ActualizeTasks();
+				// CancelAsync only sets a flag, so the worker may still be running: Retry is enabled
+				// and the tasks are pruned when it has stopped, in _worker_RunWorkerCompleted.
 				ShowMessage("Upload canceled.");
 
 				return;
@@ -363,23 +365,27 @@ namespace UploaderApplication
 		{	
 			MessagePopup.Visibility = Visibility.Visible;
 			Message.Text = message;
+			// The handlers of the previous message are removed, so a button runs only the action
+			// of the message shown now.
+			btnPopupCancel.Click -= _popupCancel;
+			btnPopupOK.Click -= _popupOK;
 			if (cancelAction != null) 
 			{
 				btnPopupCancel.Visibility = Visibility.Visible;
-				// Each call adds another handler without removing earlier ones, so a button
-				// pressed after several messages runs every action queued so far.
-				btnPopupCancel.Click += (object sender, RoutedEventArgs args) => {
+				_popupCancel = (object sender, RoutedEventArgs args) => {
 					cancelAction.Invoke();
 					btnPopupCancel.Visibility = Visibility.Collapsed;
 				};
+				btnPopupCancel.Click += _popupCancel;
 			}
 
 			btnPopupOK.IsDefault = true;
-			btnPopupOK.Click += (object sender, RoutedEventArgs args) => {
+			_popupOK = (object sender, RoutedEventArgs args) => {
 				if (okAction != null) okAction.Invoke();
 				MessagePopup.Visibility = Visibility.Hidden;
 				btnPopupOK.IsDefault = false;
 			};
+			btnPopupOK.Click += _popupOK;
 		}
 
 		private void ShowError(string message, Action action = null)
@@ -387,11 +393,13 @@ namespace UploaderApplication
 			ErrorPopup.Visibility = Visibility.Visible;
 			ErrorMessage.Text = message;
 
-			// Handlers pile up across calls in the same way as in ShowMessage.
-			btnErrorCancel.Click += (object sender, RoutedEventArgs args) => {
+			// As in ShowMessage, the handler of the previous error is removed.
+			btnErrorCancel.Click -= _errorCancel;
+			_errorCancel = (object sender, RoutedEventArgs args) => {
 				if (action != null) action.Invoke();
 				ErrorPopup.Visibility = Visibility.Hidden;
 			};
+			btnErrorCancel.Click += _errorCancel;
 		}
 
 		private void Waiting()
