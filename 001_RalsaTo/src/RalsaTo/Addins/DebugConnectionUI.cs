@@ -102,9 +102,10 @@ namespace RalsaTo.Addins
                fs.Close();
                result = new Connection();
                result.Connect(connection.Name, connection.Password);
-               // new Guid throws if Directory is null or not in a Guid format, after Connect has
-               // already run on the new Connection.
-               result.DocumentContainerContextID = new Guid(connection.Directory);
+               // An empty Directory, the default, leaves the connection without a document container;
+               // another value must be a Guid.
+               if (!string.IsNullOrEmpty(connection.Directory))
+                  result.DocumentContainerContextID = new Guid(connection.Directory);
             }
          }
          return result;

@@ -8,6 +8,8 @@ using RalsaTo.Properties;
 
 namespace RalsaTo.Addins {
     public partial class FilesPreview {
+        private RoutedEventHandler _popupOK, _popupCancel, _errorCancel;
+
         public FilesPreview() {
             InitializeComponent();
             // NaN lets rows size to their content instead of using a fixed height.
@@ -48,17 +50,20 @@ namespace RalsaTo.Addins {
         private void ShowMessage(string message, Action okAction = null, Action cancelAction = null) {
             MessagePopup.Visibility = Visibility.Visible;
             Message.Text = message;
+            // The handlers of the previous message are removed, so one click runs only the
+            // actions of this one.
+            btnPopupCancel.Click -= _popupCancel;
+            btnPopupOK.Click -= _popupOK;
             if (cancelAction != null) {
                 btnPopupCancel.Visibility = Visibility.Visible;
-                // Each call adds another handler and never removes old ones, so one click runs the
-                // actions of every earlier call.
-                btnPopupCancel.Click += (sender, args) => {
+                _popupCancel = (sender, args) => {
                     cancelAction();
                     btnPopupCancel.Visibility = Visibility.Collapsed;
                 };
+                btnPopupCancel.Click += _popupCancel;
             }
             btnPopupOK.IsDefault = true;
-            btnPopupOK.Click += (sender, args) => {
+            _popupOK = (sender, args) => {
                 if (okAction != null)
                     okAction();
                 MessagePopup.Visibility = Visibility.Hidden;
@@ -66,17 +71,20 @@ namespace RalsaTo.Addins {
                 // triggers Upload afterwards.
                 btnPopupOK.IsDefault = false;
             };
+            btnPopupOK.Click += _popupOK;
         }
 
         private void ShowError(string message, Action action = null) {
             ErrorPopup.Visibility = Visibility.Visible;
             ErrorMessage.Text = message;
-            // Handlers pile up across calls here as well.
-            btnErrorCancel.Click += (sender, args) => {
+            // The handler of the previous error is removed here as well.
+            btnErrorCancel.Click -= _errorCancel;
+            _errorCancel = (sender, args) => {
                 if (action != null)
                     action();
                 ErrorPopup.Visibility = Visibility.Hidden;
             };
+            btnErrorCancel.Click += _errorCancel;
         }
 
         private void Waiting() {

@@ -534,6 +534,7 @@ namespace RalsaTo.Addins
 
             Interop.novapiLib.NovaPdfOptions pNova = null;
             bool deleteOnExit = false;
+            string activeProfile = ""; int nActivePublic = 0;
 
             try
             {
@@ -572,7 +573,7 @@ namespace RalsaTo.Addins
 
                 // Must run before any SubmitPrint so that the temporary profile is active; the
                 // previous profile is stored for ClearPDFProfiles.
-                InitPDFPrinterProfile(pNova, out string activeProfile, out int nActivePublic);
+                InitPDFPrinterProfile(pNova, out activeProfile, out nActivePublic);
 
                 PrintManager printManager = document.PrintManager;
                 printManager.SelectNewPrintDriver(PRINTER_NAME);
@@ -586,7 +587,7 @@ namespace RalsaTo.Addins
                     // for example "X_A101 - Plan.pdf".
                     if (viewSheets.Count != 1)
                     {
-                        pdfName = fileName + "_" + GetViewName(viewSheet) + ".pdf";
+                        pdfName = fileName + "_" + GetViewName(viewSheet).FixFileName() + ".pdf";
                     }
 
 
@@ -691,12 +692,9 @@ namespace RalsaTo.Addins
                     // delete the PrintSetup
                     viewSheetSetting.Delete();
                 }
-
-                // Skipped when an exception escapes the loop, so the temporary profile can then
-                // stay active.
-                ClearPDFProfiles(pNova, activeProfile, nActivePublic);
             }
-            catch (FileNotFoundException)
+            // 0x80040154: the driver's COM class is not registered, as when it is not installed.
+            catch (Exception ex) when (ex is FileNotFoundException || (ex as COMException)?.ErrorCode == unchecked((int)0x80040154))
             {
                 TaskDialog.Show("Error", $"This SW uses NovaPDF printer driver which could not have been initialized. Check if it is installed please.");
             }
@@ -706,6 +704,8 @@ namespace RalsaTo.Addins
             }
             finally
             {
+                // Restores the previous profile after an exception too.
+                ClearPDFProfiles(pNova, activeProfile, nActivePublic);
                 if (deleteOnExit)
                 {
                     pNova.DeleteNovaPrinter2(PRINTER_NAME, 0);

@@ -890,6 +890,9 @@ namespace RalsaTo.Addins
                 {
                     var row = GetRow(grid, index);
                     var cell = GetCell(grid, row, columnIndex);
+                    // A row that is still virtualised has no cell to set.
+                    if (cell == null)
+                        continue;
 
                     var checkBox = this.GetVisualChildCollection<CheckBox>(cell).FirstOrDefault();
                     if (checkBox != null)
@@ -920,6 +923,9 @@ namespace RalsaTo.Addins
                 {
                     var row = GetRow(grid, index);
                     var cell = GetCell(grid, row, columnIndex);
+                    // A row that is still virtualised has no cell to set.
+                    if (cell == null)
+                        continue;
 
                     var comboBox = this.GetVisualChildCollection<ComboBox>(cell).FirstOrDefault();
                     if (comboBox != null)
@@ -988,7 +994,8 @@ namespace RalsaTo.Addins
                     presenter = this.GetVisualChildCollection<System.Windows.Controls.Primitives.DataGridCellsPresenter>(row).FirstOrDefault();
                 }
 
-                DataGridCell cell = (DataGridCell)presenter.ItemContainerGenerator.ContainerFromIndex(column);
+                // The presenter can still be missing after scrolling; there is no cell then.
+                DataGridCell cell = (DataGridCell)presenter?.ItemContainerGenerator.ContainerFromIndex(column);
                 return cell;
             }
             return null;

@@ -127,8 +127,9 @@ namespace RalsaTo.Tests
             report.Appendix += string.Format("<p>Failed: {0}</p>", failed);
 
             string reportFile = Path.GetTempFileName();
-            // Only the extension changes, so the opened report path differs from the empty file
-            // GetTempFileName created.
+            // The empty file GetTempFileName created is deleted; the report takes its name with
+            // the extension changed.
+            File.Delete(reportFile);
             reportFile = Path.ChangeExtension(reportFile, ".html");
             File.WriteAllText(reportFile, report.HTML);
 

@@ -85,7 +85,9 @@ namespace Autodesk.Revit.DB
                 pNova = (Interop.novapiLib.NovaPdfOptions)Activator.CreateInstance(
                     Type.GetTypeFromCLSID(new Guid(strGUID)));
             }
-            catch (System.IO.FileNotFoundException)
+            // A driver that is not installed leaves its COM class unregistered, and creating it
+            // throws COMException.
+            catch (Exception ex) when (ex is System.IO.FileNotFoundException || ex is COMException)
             {
                 Autodesk.Revit.UI.TaskDialog.Show("Error", "This SW uses NovaPDF printer driver which could not have been initialized. Check if it is installed please.");
                 return;
@@ -118,7 +120,7 @@ namespace Autodesk.Revit.DB
             }
 
 
-            string activeProfile; int activeProfilePublic;
+            string activeProfile = ""; int activeProfilePublic = 0;
 
             try
             {
@@ -136,7 +138,7 @@ namespace Autodesk.Revit.DB
                     // - <name>", for example "Set_A101 - Plan.pdf".
                     if (views.Count != 1)
                     {
-                        currentFileName = fileName + "_" + GetViewName(view) + ".pdf";
+                        currentFileName = fileName + "_" + GetViewName(view).FixFileName() + ".pdf";
                     }
                     string filePath = Path.Combine(directory, currentFileName);
                     var viewSet = new ViewSet();
@@ -231,8 +233,6 @@ namespace Autodesk.Revit.DB
                     // can save it again under the same name.
                     vss.Delete();
                 }
-                // Runs only on success, so after an exception the temporary profile stays active.
-                ClearPDFProfiles(pNova, activeProfile, activeProfilePublic);
             }
             catch (Exception)
             {
@@ -240,6 +240,8 @@ namespace Autodesk.Revit.DB
             }
             finally
             {
+                // Restores the previous profile after an exception too.
+                ClearPDFProfiles(pNova, activeProfile, activeProfilePublic);
                 if (printerAdded)
                 {
                     // Removes a printer that this call installed, whether printing succeeded or
