@@ -1,0 +1,169 @@
+namespace RalnoTo.TaskPost {
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="http://api.4projects.com/2009/03", ConfigurationName="TaskPost.ITaskPost")]
+    public interface ITaskPost {
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://api.4projects.com/2009/03/ITaskPost/Create", ReplyAction="http://api.4projects.com/2009/03/ITaskPost/CreateResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(RalnoTo.TaskPost.FaultInfo), Action="http://api.4projects.com/2009/03/ITaskPost/CreateFaultInfoFault", Name="FaultInfo")]
+        RalnoTo.TaskPost.MessageResponse Create(RalnoTo.TaskPost.TaskPostMessageRequest request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://api.4projects.com/2009/03/ITaskPost/Retrieve", ReplyAction="http://api.4projects.com/2009/03/ITaskPost/RetrieveResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(RalnoTo.TaskPost.FaultInfo), Action="http://api.4projects.com/2009/03/ITaskPost/RetrieveFaultInfoFault", Name="FaultInfo")]
+        RalnoTo.TaskPost.TaskPostMessageResponse Retrieve(RalnoTo.TaskPost.TaskMessageRequestRetrieval request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://api.4projects.com/2009/03/ITaskPost/RetrieveDefaultInfo", ReplyAction="http://api.4projects.com/2009/03/ITaskPost/RetrieveDefaultInfoResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(RalnoTo.TaskPost.FaultInfo), Action="http://api.4projects.com/2009/03/ITaskPost/RetrieveDefaultInfoFaultInfoFault", Name="FaultInfo")]
+        RalnoTo.TaskPost.TaskPostMessageResponse RetrieveDefaultInfo(RalnoTo.TaskPost.IDMessageRequest request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://api.4projects.com/2009/03/ITaskPost/Update", ReplyAction="http://api.4projects.com/2009/03/ITaskPost/UpdateResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(RalnoTo.TaskPost.FaultInfo), Action="http://api.4projects.com/2009/03/ITaskPost/UpdateFaultInfoFault", Name="FaultInfo")]
+        RalnoTo.TaskPost.MessageResponse Update(RalnoTo.TaskPost.TaskPostMessageRequest request);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://api.4projects.com/2009/03/ITaskPost/Delete", ReplyAction="http://api.4projects.com/2009/03/ITaskPost/DeleteResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(RalnoTo.TaskPost.FaultInfo), Action="http://api.4projects.com/2009/03/ITaskPost/DeleteFaultInfoFault", Name="FaultInfo")]
+        RalnoTo.TaskPost.MessageResponse Delete(RalnoTo.TaskPost.DeletionMessageRequestMultiple request);
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ObjectType", Namespace="http://api.4projects.com/2009/03")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    public enum ObjectType : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UNDEFINED = -1,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PROFILE = 0,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ENTERPRISE = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        SITE = 3,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PROJECT = 4,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DOCUMENT = 5,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DOCUMENTFOLDER = 6,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DOCUMENTREVISION = 8,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ORGANISATIION = 9,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FILE = 15,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PERSONALFOLDER = 18,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        TASKFOLDER = 25,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DISCUSSIONFOLDER = 26,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        TASKITEM = 27,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DISCUSSIONITEM = 28,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CUSTOMFIELD = 47,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MARKUP = 52,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        REVISIONSTATUS = 53,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MARKUPREVISION = 54,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UNREGISTEREDFILE = 67,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        WORKFLOW = 72,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PERSONALCALENDAR = 78,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CONTAINERCALENDAR = 79,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CALENDARITEM = 80,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DYNAMICVIRTUALCONTAINER = 58,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        STATICVIRTUALCONTAINERREVISION = 62,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NOTIFICATION = 61,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ISSUE = 57,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        BATCHPRINT = 103,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        BATCHPRINTCONTAINER = 104,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UNREGISTEREDDOCUMENT = 105,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        GROUP = 16,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DISTRIBUTIONGROUP = 19,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FORM = 89,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CONTRACTEVENT = 130,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FORMTEMPLATE = 82,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FORMTASKITEM = 91,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CONTRACT = 129,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        SIMPLEDOCUMENT = 123,
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="RetrievalType", Namespace="http://api.4projects.com/2009/03")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    public enum RetrievalType : int {
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        RetrieveParentInfoOnly = 0,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        RetrieveParentAndAllChildrenInfo = 1,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        RetrieveParentChildInfoForCurrentRevision = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        RetrieveParentAndAllChildrenInfoForSuppliedChildIDs = 3,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        RetrieveHeaderInfoOnly = 4,
+    }
+}
