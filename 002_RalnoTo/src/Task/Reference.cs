@@ -29,8 +29,6 @@ public class MessageRequestBase : object, IExtensibleDataObject, INotifyProperty
      [OptionalFieldAttribute()]
      private string TokenField;
 
-     private PropertyChangedEventHandler PropertyChangedEvent;
-
     [BrowsableAttribute(false)]
     public ExtensionDataObject ExtensionData {
         get {
@@ -80,31 +78,10 @@ public class MessageRequestBase : object, IExtensibleDataObject, INotifyProperty
         }
     }
 
-    public event PropertyChangedEventHandler PropertyChanged {
-        add {
-            PropertyChangedEventHandler PropertyChangedEventHandler1 = this.PropertyChangedEvent;
-            PropertyChangedEventHandler PropertyChangedEventHandler2;
-            do {
-                PropertyChangedEventHandler2 = PropertyChangedEventHandler1;
-                PropertyChangedEventHandler PropertyChangedEventHandler3 = ((PropertyChangedEventHandler)(Delegate.Combine(PropertyChangedEventHandler2, value)));
-                PropertyChangedEventHandler1 = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, PropertyChangedEventHandler3, PropertyChangedEventHandler2);
-            }
-            while ((PropertyChangedEventHandler1 != PropertyChangedEventHandler2));
-        }
-        remove {
-            PropertyChangedEventHandler PropertyChangedEventHandler1 = this.PropertyChangedEvent;
-            PropertyChangedEventHandler PropertyChangedEventHandler2;
-            do {
-                PropertyChangedEventHandler2 = PropertyChangedEventHandler1;
-                PropertyChangedEventHandler PropertyChangedEventHandler3 = ((PropertyChangedEventHandler)(Delegate.Remove(PropertyChangedEventHandler2, value)));
-                PropertyChangedEventHandler1 = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, PropertyChangedEventHandler3, PropertyChangedEventHandler2);
-            }
-            while ((PropertyChangedEventHandler1 != PropertyChangedEventHandler2));
-        }
-    }
+    public event PropertyChangedEventHandler PropertyChanged;
 
     protected void RaisePropertyChanged(string propertyName) {
-        PropertyChangedEventHandler propertyChanged = this.PropertyChangedEvent;
+        PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
         if ((propertyChanged != null)) {
             propertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
@@ -180,7 +157,6 @@ public class DeletionMessageRequestSingle : object, IExtensibleDataObject, INoti
     private System.Guid IDField;
     [OptionalFieldAttribute()]
     private System.Guid IDToUseAsCurrentField;
-    private PropertyChangedEventHandler PropertyChangedEvent;
     
     [BrowsableAttribute(false)]
     public ExtensionDataObject ExtensionData {
@@ -231,31 +207,10 @@ public class DeletionMessageRequestSingle : object, IExtensibleDataObject, INoti
         }
     }
     
-    public event PropertyChangedEventHandler PropertyChanged {
-        add {
-            PropertyChangedEventHandler PropertyChangedEventHandler1 = this.PropertyChangedEvent;
-            PropertyChangedEventHandler PropertyChangedEventHandler2;
-            do {
-                PropertyChangedEventHandler2 = PropertyChangedEventHandler1;
-                PropertyChangedEventHandler PropertyChangedEventHandler3 = ((PropertyChangedEventHandler)(Delegate.Combine(PropertyChangedEventHandler2, value)));
-                PropertyChangedEventHandler1 = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, PropertyChangedEventHandler3, PropertyChangedEventHandler2);
-            }
-            while ((PropertyChangedEventHandler1 != PropertyChangedEventHandler2));
-        }
-        remove {
-            PropertyChangedEventHandler PropertyChangedEventHandler1 = this.PropertyChangedEvent;
-            PropertyChangedEventHandler PropertyChangedEventHandler2;
-            do {
-                PropertyChangedEventHandler2 = PropertyChangedEventHandler1;
-                PropertyChangedEventHandler PropertyChangedEventHandler3 = ((PropertyChangedEventHandler)(Delegate.Remove(PropertyChangedEventHandler2, value)));
-                PropertyChangedEventHandler1 = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, PropertyChangedEventHandler3, PropertyChangedEventHandler2);
-            }
-            while ((PropertyChangedEventHandler1 != PropertyChangedEventHandler2));
-        }
-    }
+    public event PropertyChangedEventHandler PropertyChanged;
     
     protected void RaisePropertyChanged(string propertyName) {
-        PropertyChangedEventHandler propertyChanged = this.PropertyChangedEvent;
+        PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
         if ((propertyChanged != null)) {
             propertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }

@@ -34,7 +34,6 @@ namespace RalnoTo.User {
         [OptionalFieldAttribute()]
         private bool SuccessField;
         
-        private PropertyChangedEventHandler PropertyChangedEvent;
         
         [BrowsableAttribute(false)]
         public ExtensionDataObject ExtensionData {
@@ -137,31 +136,10 @@ namespace RalnoTo.User {
             }
         }
              
-        public event PropertyChangedEventHandler PropertyChanged {
-            add {
-                PropertyChangedEventHandler PropertyChangedEventHandler1 = this.PropertyChangedEvent;
-                PropertyChangedEventHandler PropertyChangedEventHandler2;
-                do {
-                    PropertyChangedEventHandler2 = PropertyChangedEventHandler1;
-                    PropertyChangedEventHandler PropertyChangedEventHandler3 = ((PropertyChangedEventHandler)(Delegate.Combine(PropertyChangedEventHandler2, value)));
-                    PropertyChangedEventHandler1 = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, PropertyChangedEventHandler3, PropertyChangedEventHandler2);
-                }
-                while ((PropertyChangedEventHandler1 != PropertyChangedEventHandler2));
-            }
-            remove {
-                PropertyChangedEventHandler PropertyChangedEventHandler1 = this.PropertyChangedEvent;
-                PropertyChangedEventHandler PropertyChangedEventHandler2;
-                do {
-                    PropertyChangedEventHandler2 = PropertyChangedEventHandler1;
-                    PropertyChangedEventHandler PropertyChangedEventHandler3 = ((PropertyChangedEventHandler)(Delegate.Remove(PropertyChangedEventHandler2, value)));
-                    PropertyChangedEventHandler1 = System.Threading.Interlocked.CompareExchange(ref this.PropertyChangedEvent, PropertyChangedEventHandler3, PropertyChangedEventHandler2);
-                }
-                while ((PropertyChangedEventHandler1 != PropertyChangedEventHandler2));
-            }
-        }
+        public event PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
-            PropertyChangedEventHandler propertyChanged = this.PropertyChangedEvent;
+            PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
             if ((propertyChanged != null)) {
                 propertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
