@@ -48,7 +48,7 @@ namespace RalnoTo
         /// </summary>
         public static UploadTaskList GetLatestTaskList()
         {
-            var taskLists = from t in GetAllTalskLists()
+            var taskLists = from t in GetAllTaskLists()
                             orderby t.LatestFileCreated
                             select t;
 
@@ -62,7 +62,7 @@ namespace RalnoTo
         /// Each top-level subdirectory of the upload folder is treated as one task list; the
         /// sequence is lazy and rescans the folder on each enumeration.
         /// </summary>
-        public static IEnumerable<UploadTaskList> GetAllTalskLists()
+        public static IEnumerable<UploadTaskList> GetAllTaskLists()
         {
             var assemblyNames = from d in Directory.EnumerateDirectories(WorkingDirectory, "*", SearchOption.TopDirectoryOnly)
                                 select d;
