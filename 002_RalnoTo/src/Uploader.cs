@@ -64,12 +64,12 @@ namespace RalnoTo
         /// </summary>
         public static IEnumerable<UploadTaskList> GetAllTaskLists()
         {
-            var assemblyNames = from d in Directory.EnumerateDirectories(WorkingDirectory, "*", SearchOption.TopDirectoryOnly)
+            var directories = from d in Directory.EnumerateDirectories(WorkingDirectory, "*", SearchOption.TopDirectoryOnly)
                                 select d;
 
-            foreach (var name in assemblyNames)
+            foreach (var directory in directories)
             {
-                yield return new UploadTaskList(name);
+                yield return new UploadTaskList(directory);
             }
         }
 
@@ -464,10 +464,10 @@ namespace RalnoTo
         private bool CheckRevisionReference(UploadTask task, Guid docGuid)
         {
             var document = task.Document;
-            string[] revGuids = Helpers.RevisionHelper.GetDocumentRevisions(docGuid, _connection);
+            string[] revisions = Helpers.RevisionHelper.GetDocumentRevisions(docGuid, _connection);
 
             // Exact, case-sensitive string comparison: "A" and "a" count as different revisions.
-            if ((from r in revGuids where r == document.Revision select r).Any())
+            if ((from r in revisions where r == document.Revision select r).Any())
                 return false;
 
             return true;

@@ -111,9 +111,9 @@ namespace RalnoTo.UserControls
                     // load fails only the null placeholder is there, and it is passed over.
                     IsExpanded = true;
                     // For "A/B/C" the children receive "B/C".
-                    string chilren_path = string.Join(_pathDelimiter.ToString(), path_array.Skip(1).ToArray());
+                    string children_path = string.Join(_pathDelimiter.ToString(), path_array.Skip(1).ToArray());
                     foreach (var child in Children.Where(c => c != null))
-                        child.SelectPath(chilren_path);
+                        child.SelectPath(children_path);
                 }
         }
         #endregion 
