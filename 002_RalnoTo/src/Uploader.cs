@@ -456,7 +456,7 @@ namespace RalnoTo
 
             var clientFields = new Document.CustomFieldDetail[fields.Count];
             for (int i = 0; i < fields.Count; i++)
-                clientFields[i] = (Document.CustomFieldDetail)fields[i];
+                clientFields[i] = fields[i];
 
             return clientFields;
         }

@@ -46,20 +46,20 @@ namespace RalnoTo.UserControls
 
             // Focus goes to the password box when a user name is already present, so a returning
             // user only has to type the password.
-            this.Loaded += (RoutedEventHandler)((sender, args) =>
+            this.Loaded += (sender, args) =>
                 {
                     if (!String.IsNullOrEmpty(this.UserName.Text))
                         this.Password.Focus();
                     else
                         this.UserName.Focus();
-                });
+                };
 
             // Settings are persisted when the control leaves the visual tree, so any change made
             // while it was shown is written once on unload.
-            this.Unloaded += (RoutedEventHandler)((sender, args) =>
+            this.Unloaded += (sender, args) =>
             {
                 RalnoTo.Properties.Settings.Default.Save();
-            });
+            };
 
         }
 
