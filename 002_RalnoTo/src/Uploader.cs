@@ -48,7 +48,7 @@ namespace RalnoTo
         /// </summary>
         public static UploadTaskList GetLatestTaskList()
         {
-            var taskLists = from t in GetAllTalskLists()
+            var taskLists = from t in GetAllTaskLists()
                             orderby t.LatestFileCreated
                             select t;
 
@@ -62,14 +62,14 @@ namespace RalnoTo
         /// Each top-level subdirectory of the upload folder is treated as one task list; the
         /// sequence is lazy and rescans the folder on each enumeration.
         /// </summary>
-        public static IEnumerable<UploadTaskList> GetAllTalskLists()
+        public static IEnumerable<UploadTaskList> GetAllTaskLists()
         {
-            var assemblyNames = from d in Directory.EnumerateDirectories(WorkingDirectory, "*", SearchOption.TopDirectoryOnly)
+            var directories = from d in Directory.EnumerateDirectories(WorkingDirectory, "*", SearchOption.TopDirectoryOnly)
                                 select d;
 
-            foreach (var name in assemblyNames)
+            foreach (var directory in directories)
             {
-                yield return new UploadTaskList(name);
+                yield return new UploadTaskList(directory);
             }
         }
 
@@ -456,7 +456,7 @@ namespace RalnoTo
 
             var clientFields = new Document.CustomFieldDetail[fields.Count];
             for (int i = 0; i < fields.Count; i++)
-                clientFields[i] = (Document.CustomFieldDetail)fields[i];
+                clientFields[i] = fields[i];
 
             return clientFields;
         }
@@ -464,10 +464,10 @@ namespace RalnoTo
         private bool CheckRevisionReference(UploadTask task, Guid docGuid)
         {
             var document = task.Document;
-            string[] revGuids = Helpers.RevisionHelper.GetDocumentRevisions(docGuid, _connection);
+            string[] revisions = Helpers.RevisionHelper.GetDocumentRevisions(docGuid, _connection);
 
             // Exact, case-sensitive string comparison: "A" and "a" count as different revisions.
-            if ((from r in revGuids where r == document.Revision select r).Any())
+            if ((from r in revisions where r == document.Revision select r).Any())
                 return false;
 
             return true;
