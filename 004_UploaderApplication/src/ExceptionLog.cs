@@ -56,16 +56,16 @@ namespace UploaderApplication
 		{
 			// The writer is created before the using block so its formatting can be set; disposal
 			// still happens when the block ends, even if serialization throws.
-			XmlTextWriter xrw = new XmlTextWriter(file, Encoding.UTF8);
-			xrw.Formatting = Formatting.Indented;
+			XmlTextWriter writer = new XmlTextWriter(file, Encoding.UTF8);
+			writer.Formatting = Formatting.Indented;
 
-			using (xrw)
+			using (writer)
 			{
 				// The serializer is built from the runtime list type, so the XML root is the list
 				// of SimpleException and LoadFromFile must read it back with the same type.
-				XmlSerializer xz = new XmlSerializer(_exceptions.GetType());
-				xz.Serialize(xrw, _exceptions);
-				xrw.Close();
+				XmlSerializer serializer = new XmlSerializer(_exceptions.GetType());
+				serializer.Serialize(writer, _exceptions);
+				writer.Close();
 			}
 		}
 
@@ -80,10 +80,10 @@ namespace UploaderApplication
 
 			using (FileStream fs = File.Open(file, FileMode.Open))
 			{
-				XmlSerializer xz = new XmlSerializer(_exceptions.GetType());
+				XmlSerializer serializer = new XmlSerializer(_exceptions.GetType());
 				// The cast yields null when the file holds a different root type, and the log then
 				// holds null rather than an empty list, so later calls on it would fail.
-				_exceptions = xz.Deserialize(fs) as List<SimpleException>;
+				_exceptions = serializer.Deserialize(fs) as List<SimpleException>;
 				fs.Close();
 			}
 		}
