@@ -10,7 +10,7 @@ namespace Tests.UploaderApplication
     public class ExceptionLogTests
     {
         /// <summary>
-        /// J1: after a run with errors MainWindow writes the uploader's exceptions to
+        /// After a run with errors MainWindow writes the uploader's exceptions to
         /// UploadExceptions.xml; the file must hold each one with its type and inner chain.
         /// </summary>
         [Fact]
