@@ -329,8 +329,8 @@ namespace UploaderApplication
 
 		private void ActualizeTasks()
 		{
-			var files = _tasks.Where(t => t.Done).ToArray();
-			foreach (var t in files) _tasks.Remove(t);
+			var doneTasks = _tasks.Where(t => t.Done).ToArray();
+			foreach (var t in doneTasks) _tasks.Remove(t);
 
 			if (_tasks.Any())
 				_tasks.Save();
