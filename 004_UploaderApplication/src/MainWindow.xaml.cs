@@ -137,7 +137,6 @@ namespace UploaderApplication
 					return;
 				}
 
-				UploadTask first = _tasks.First();
 				ObjectDataProvider odp = new ObjectDataProvider();
 				odp.ObjectInstance = _tasks;
 				DataContext = odp;		
@@ -263,7 +262,6 @@ namespace UploaderApplication
 		void _worker_DoWork(object sender, DoWorkEventArgs e)
 		{
 			Uploader u = null;
-			string directory = e.Argument as string;
 			// The worker reads the shared list through a local reference; changes made on the UI
 			// thread during the run are seen by it too.
 			UploadTaskList tasks = _tasks;
