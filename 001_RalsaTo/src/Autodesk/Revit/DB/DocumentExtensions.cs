@@ -95,20 +95,20 @@ namespace Autodesk.Revit.DB
 
             // The printer is added only if it is missing, and printerAdded records that so the
             // finally block removes only a printer this call created.
-            var printerInstalled = System.Drawing.Printing.PrinterSettings.InstalledPrinters;
-            bool spvcInstalled = false;
+            var installedPrinters = System.Drawing.Printing.PrinterSettings.InstalledPrinters;
+            bool printerFound = false;
             bool printerAdded = false;
-            for (int i = 0; i < printerInstalled.Count; i++)
+            for (int i = 0; i < installedPrinters.Count; i++)
             {
-                if (printerInstalled[i] == PRINTER_NAME)
+                if (installedPrinters[i] == PRINTER_NAME)
                 {
-                    spvcInstalled = true;
+                    printerFound = true;
                     break;
                 }
             }
 
             var userSettings = RalsaTo.Properties.Settings.Default;
-            if (spvcInstalled)
+            if (printerFound)
             {
                 pNova.Initialize(PRINTER_NAME, userSettings.novaPDFCompany, userSettings.novaPDFKey, "IxveZoRevitAddIn");
             }
