@@ -220,7 +220,7 @@ namespace RalsaTo.Addins
                     }
                     else
                     {
-                        DeleteTemporalFolder();
+                        DeleteTempDirectory();
                     }
                 }
                 return Result.Failed;
@@ -233,7 +233,7 @@ namespace RalsaTo.Addins
         /// Deletes every file, including those in subfolders, and then the folder itself; it does
         /// nothing when the folder is absent.
         /// </summary>
-        private void DeleteTemporalFolder()
+        private void DeleteTempDirectory()
         {
             if (Directory.Exists(_tempDirectory))
             {

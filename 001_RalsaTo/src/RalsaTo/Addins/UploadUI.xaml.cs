@@ -622,7 +622,7 @@ namespace RalsaTo.Addins
 
                     System.Action action = () =>
                     {
-                        DeleteTemporalFolder();
+                        DeleteTempDirectory();
                         DialogResult = false;
                         Close();
                     };
@@ -652,7 +652,7 @@ namespace RalsaTo.Addins
 
                     System.Action action = () =>
                     {
-                        DeleteTemporalFolder();
+                        DeleteTempDirectory();
                         DialogResult = false;
                         Close();
                     };
@@ -692,7 +692,7 @@ namespace RalsaTo.Addins
 
                 System.Action action = () =>
                 {
-                    DeleteTemporalFolder();
+                    DeleteTempDirectory();
                     DialogResult = false;
                     Close();
                 };
@@ -709,7 +709,7 @@ namespace RalsaTo.Addins
 
                 System.Action action = () =>
                 {
-                    DeleteTemporalFolder();
+                    DeleteTempDirectory();
                     DialogResult = false;
                     Close();
                 };
