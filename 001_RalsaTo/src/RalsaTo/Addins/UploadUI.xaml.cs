@@ -41,7 +41,7 @@ namespace RalsaTo.Addins
         public static readonly DependencyProperty FragmentSchedulesProperty =
             DependencyProperty.Register("FragmentSchedules", typeof(List<FragmentSchedule>), typeof(Upload), new UIPropertyMetadata(new List<FragmentSchedule>()));
 
-        public static readonly DependencyProperty FragmentRVTProperty =
+        public static readonly DependencyProperty FragmentFullModelProperty =
             DependencyProperty.Register("FragmentFullModel", typeof(List<FragmentFullModel>), typeof(Upload), new UIPropertyMetadata(new List<FragmentFullModel>()));
 
         public static readonly DependencyProperty ContextProperty =
@@ -64,8 +64,8 @@ namespace RalsaTo.Addins
         }
         public List<FragmentFullModel> FragmentFullModel
         {
-            get { return (List<FragmentFullModel>)GetValue(FragmentRVTProperty); }
-            set { SetValue(FragmentRVTProperty, value); }
+            get { return (List<FragmentFullModel>)GetValue(FragmentFullModelProperty); }
+            set { SetValue(FragmentFullModelProperty, value); }
         }
 
         public _4P.DocumentContainerContext Context
