@@ -168,10 +168,10 @@ namespace RalsaTo.Addins
                         } 
                     };
                     // Show the main window of the application
-                    var wnd = new Extensions.RevitMainWindowHandle();
+                    var mainWindowHandle = new Extensions.RevitMainWindowHandle();
                     // The Revit main window becomes the owner so that the dialog stays on top of
                     // Revit and centres on it.
-                    wnd.SetAsOwnerTo(this);
+                    mainWindowHandle.SetAsOwnerTo(this);
                     var result = ShowDialog();
 
                     // ShowDialog returns false for cancel or a failed upload, and null when no

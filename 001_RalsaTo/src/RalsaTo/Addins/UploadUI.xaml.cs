@@ -134,7 +134,7 @@ namespace RalsaTo.Addins
             //if fields are not compatible, display window
             if (validationFields.Any(f => !f.IsValid))
             {
-                var found = new CustomFieldWindow
+                var confirmed = new CustomFieldWindow
                 {
                     Message = "There are custom fields which are not defined in Revit or have a wrong format. Fields can be imported to Project Informations with another tool from calteFen.",
                     Owner = this,
@@ -143,7 +143,7 @@ namespace RalsaTo.Addins
 
                 // ShowDialog returns null or false when the window is closed without confirming;
                 // both are treated here as a refusal.
-                if (found == false)
+                if (confirmed == false)
                 {
                     ShowMessage("It is not possible to upload document revisions with wrong custom fields.");
                     return false;
@@ -308,9 +308,9 @@ namespace RalsaTo.Addins
                 Owner = this
             };
 
-            var found = filesPreviewWindow.ShowDialog();
+            var confirmed = filesPreviewWindow.ShowDialog();
 
-            if (found != true)
+            if (confirmed != true)
             {
                 return;
             }
@@ -1015,8 +1015,8 @@ namespace RalsaTo.Addins
             {
                 var panels = this.GetVisualChildCollection<StackPanel>(grid);
 
-                var founds = panels.Where(s => s == header);
-                if (founds.Any())
+                var matches = panels.Where(s => s == header);
+                if (matches.Any())
                 {
                     return grid;
                 }
