@@ -471,7 +471,7 @@ namespace RalsaTo.Addins
         }
         #endregion
 
-        #region Export funcions
+        #region Export functions
 
         /// <summary>
         /// Each task is stamped with the current user, the target container id and local time;
