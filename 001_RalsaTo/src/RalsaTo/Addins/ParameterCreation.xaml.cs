@@ -108,8 +108,8 @@ namespace RalsaTo.Addins
 
             // Wrapping the list in an ObjectDataProvider lets the radio buttons swap the displayed
             // set by replacing ObjectInstance, without rebinding the control.
-            var wpfDoc = new ObjectDataProvider { ObjectInstance = this._fields };
-            this.DataContext = wpfDoc;
+            var fieldsProvider = new ObjectDataProvider { ObjectInstance = this._fields };
+            this.DataContext = fieldsProvider;
 
             revitMainWindowHandle.SetAsOwnerTo(this);
 
@@ -360,12 +360,12 @@ namespace RalsaTo.Addins
         /// <param name="e"></param>
         private void rbAllFields_Checked(object sender, RoutedEventArgs e)
         {
-            var wpfDoc = this.DataContext as ObjectDataProvider;
-            if (wpfDoc != null)
+            var fieldsProvider = this.DataContext as ObjectDataProvider;
+            if (fieldsProvider != null)
             {
                 // Reassigning ObjectInstance makes the provider refresh its bound control with the
                 // new list.
-                wpfDoc.ObjectInstance = _fields;
+                fieldsProvider.ObjectInstance = _fields;
             }
         }
 
@@ -376,12 +376,12 @@ namespace RalsaTo.Addins
         /// <param name="e"></param>
         private void rbMandatoryOnly_Checked(object sender, RoutedEventArgs e)
         {
-            var wpfDoc = this.DataContext as ObjectDataProvider;
+            var fieldsProvider = this.DataContext as ObjectDataProvider;
             // _fields is null until Execute fills it. The XAML's checked events can fire during
             // InitializeComponent, before any field list exists.
-            if (wpfDoc != null && _fields != null)
+            if (fieldsProvider != null && _fields != null)
             {
-                wpfDoc.ObjectInstance = _fields.Where(f => f.Mandatory);
+                fieldsProvider.ObjectInstance = _fields.Where(f => f.Mandatory);
             }
         }
 
