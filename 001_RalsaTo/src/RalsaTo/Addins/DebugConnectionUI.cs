@@ -79,8 +79,8 @@ namespace RalsaTo.Addins
          get
          {
             // The Create option makes the local application data folder if it is not there yet.
-            string myDocumentsPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create);
-            string result = Path.Combine(myDocumentsPath, "4PConnectionConfig.xml");
+            string localAppDataPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create);
+            string result = Path.Combine(localAppDataPath, "4PConnectionConfig.xml");
             return result;
          }
       }
