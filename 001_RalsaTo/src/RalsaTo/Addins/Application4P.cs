@@ -45,8 +45,6 @@ namespace RalsaTo.Addins {
             //Log in start
             Assembly thisAssemblyLogIn = Assembly.GetAssembly(GetType());
             string assemblyLocationLogIn = thisAssemblyLogIn.Location;
-// ReSharper disable once UnusedVariable
-            string directoryLogInStart = Path.GetDirectoryName(assemblyLocationLogIn);
             // The class name string must match the command's full type name exactly, or Revit
             // reports a missing command when the button is clicked.
             PushButton btnInfoLogIn =

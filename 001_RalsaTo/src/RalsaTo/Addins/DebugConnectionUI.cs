@@ -80,8 +80,7 @@ namespace RalsaTo.Addins
          {
             // The Create option makes the local application data folder if it is not there yet.
             string localAppDataPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create);
-            string result = Path.Combine(localAppDataPath, "4PConnectionConfig.xml");
-            return result;
+            return Path.Combine(localAppDataPath, "4PConnectionConfig.xml");
          }
       }
       #endregion

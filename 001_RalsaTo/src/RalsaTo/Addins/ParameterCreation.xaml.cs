@@ -104,8 +104,6 @@ namespace RalsaTo.Addins
                 _fields.Add(f);
             }
 
-            var doc = commandData.Application.ActiveUIDocument.Document;
-
             // Wrapping the list in an ObjectDataProvider lets the radio buttons swap the displayed
             // set by replacing ObjectInstance, without rebinding the control.
             var fieldsProvider = new ObjectDataProvider { ObjectInstance = this._fields };

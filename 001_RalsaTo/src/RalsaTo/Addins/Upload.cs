@@ -479,13 +479,12 @@ namespace RalsaTo.Addins
         /// </summary>
         private _4P.UploadTask CreateNewUploadTask()
         {
-            _4P.UploadTask task = new _4P.UploadTask
+            return new _4P.UploadTask
             {
                 RevisionAuthor = Application4P.Connection.UserInfo,
                 TargetDirectory = Application4P.Connection.DocumentContainerContextID,
                 TaskCreated = DateTime.Now
             };
-            return task;
         }
 
         /// <summary>

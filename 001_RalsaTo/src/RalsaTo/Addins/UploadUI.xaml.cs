@@ -995,8 +995,7 @@ namespace RalsaTo.Addins
                 }
 
                 // The presenter can still be missing after scrolling; there is no cell then.
-                DataGridCell cell = (DataGridCell)presenter?.ItemContainerGenerator.ContainerFromIndex(column);
-                return cell;
+                return (DataGridCell)presenter?.ItemContainerGenerator.ContainerFromIndex(column);
             }
             return null;
         }

@@ -12,9 +12,8 @@ namespace RalsaTo.Extensions
         public RevitMainWindowHandle()
         {
             Process currentProcess = Process.GetCurrentProcess();
-            System.IntPtr hwnd = currentProcess.MainWindowHandle;
 
-            this._hwnd = hwnd;
+            this._hwnd = currentProcess.MainWindowHandle;
         }
 
         private System.IntPtr _hwnd;
