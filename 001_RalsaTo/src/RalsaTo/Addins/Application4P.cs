@@ -43,12 +43,12 @@ namespace RalsaTo.Addins {
 
 
             //Log in start
-            Assembly thisAssemblyLogIn = Assembly.GetAssembly(GetType());
-            string assemblyLocationLogIn = thisAssemblyLogIn.Location;
+            Assembly thisAssembly = Assembly.GetAssembly(GetType());
+            string assemblyLocation = thisAssembly.Location;
             // The class name string must match the command's full type name exactly, or Revit
             // reports a missing command when the button is clicked.
             PushButton btnInfoLogIn =
-                _panel.AddItem(new PushButtonData("LogIn4P", "Log in", assemblyLocationLogIn,
+                _panel.AddItem(new PushButtonData("LogIn4P", "Log in", assemblyLocation,
                     "RalsaTo.Addins.LogIn")) as PushButton;
             // This relative pack URI depends on ResourceAssembly having been set by
             // SetResourceAssembly.
@@ -62,7 +62,7 @@ namespace RalsaTo.Addins {
 
             //Upload start
             PushButton btnInfoUploadStart =
-                _panel.AddItem(new PushButtonData("UploadTo4P", "Upload", assemblyLocationLogIn,
+                _panel.AddItem(new PushButtonData("UploadTo4P", "Upload", assemblyLocation,
                     "RalsaTo.Addins.Upload")) as PushButton;
             btnInfoUploadStart.LargeImage = new BitmapImage(new Uri("pack://application:,,,../Icons/Upload.ico"));
             // Upload is disabled unless a project document is active; family documents are
@@ -75,7 +75,7 @@ namespace RalsaTo.Addins {
 
             //Help start
             PushButton btnInfoHelpStart =
-                _panel.AddItem(new PushButtonData("Help4P", "Help", assemblyLocationLogIn,
+                _panel.AddItem(new PushButtonData("Help4P", "Help", assemblyLocation,
                     "RalsaTo.Addins.Help")) as PushButton;
             btnInfoHelpStart.LargeImage = new BitmapImage(new Uri("pack://application:,,,../Icons/Help.ico"));
             btnInfoHelpStart.AvailabilityClassName = "RalsaTo.Addins.FullAvailability";
