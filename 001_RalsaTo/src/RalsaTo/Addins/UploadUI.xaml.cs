@@ -41,7 +41,7 @@ namespace RalsaTo.Addins
         public static readonly DependencyProperty FragmentSchedulesProperty =
             DependencyProperty.Register("FragmentSchedules", typeof(List<FragmentSchedule>), typeof(Upload), new UIPropertyMetadata(new List<FragmentSchedule>()));
 
-        public static readonly DependencyProperty FragmentRVTProperty =
+        public static readonly DependencyProperty FragmentFullModelProperty =
             DependencyProperty.Register("FragmentFullModel", typeof(List<FragmentFullModel>), typeof(Upload), new UIPropertyMetadata(new List<FragmentFullModel>()));
 
         public static readonly DependencyProperty ContextProperty =
@@ -64,8 +64,8 @@ namespace RalsaTo.Addins
         }
         public List<FragmentFullModel> FragmentFullModel
         {
-            get { return (List<FragmentFullModel>)GetValue(FragmentRVTProperty); }
-            set { SetValue(FragmentRVTProperty, value); }
+            get { return (List<FragmentFullModel>)GetValue(FragmentFullModelProperty); }
+            set { SetValue(FragmentFullModelProperty, value); }
         }
 
         public _4P.DocumentContainerContext Context
@@ -134,7 +134,7 @@ namespace RalsaTo.Addins
             //if fields are not compatible, display window
             if (validationFields.Any(f => !f.IsValid))
             {
-                var found = new CustomFieldWindow
+                var confirmed = new CustomFieldWindow
                 {
                     Message = "There are custom fields which are not defined in Revit or have a wrong format. Fields can be imported to Project Informations with another tool from calteFen.",
                     Owner = this,
@@ -143,7 +143,7 @@ namespace RalsaTo.Addins
 
                 // ShowDialog returns null or false when the window is closed without confirming;
                 // both are treated here as a refusal.
-                if (found == false)
+                if (confirmed == false)
                 {
                     ShowMessage("It is not possible to upload document revisions with wrong custom fields.");
                     return false;
@@ -308,9 +308,9 @@ namespace RalsaTo.Addins
                 Owner = this
             };
 
-            var found = filesPreviewWindow.ShowDialog();
+            var confirmed = filesPreviewWindow.ShowDialog();
 
-            if (found != true)
+            if (confirmed != true)
             {
                 return;
             }
@@ -622,7 +622,7 @@ namespace RalsaTo.Addins
 
                     System.Action action = () =>
                     {
-                        DeleteTemporalFolder();
+                        DeleteTempDirectory();
                         DialogResult = false;
                         Close();
                     };
@@ -652,7 +652,7 @@ namespace RalsaTo.Addins
 
                     System.Action action = () =>
                     {
-                        DeleteTemporalFolder();
+                        DeleteTempDirectory();
                         DialogResult = false;
                         Close();
                     };
@@ -692,7 +692,7 @@ namespace RalsaTo.Addins
 
                 System.Action action = () =>
                 {
-                    DeleteTemporalFolder();
+                    DeleteTempDirectory();
                     DialogResult = false;
                     Close();
                 };
@@ -709,7 +709,7 @@ namespace RalsaTo.Addins
 
                 System.Action action = () =>
                 {
-                    DeleteTemporalFolder();
+                    DeleteTempDirectory();
                     DialogResult = false;
                     Close();
                 };
@@ -995,8 +995,7 @@ namespace RalsaTo.Addins
                 }
 
                 // The presenter can still be missing after scrolling; there is no cell then.
-                DataGridCell cell = (DataGridCell)presenter?.ItemContainerGenerator.ContainerFromIndex(column);
-                return cell;
+                return (DataGridCell)presenter?.ItemContainerGenerator.ContainerFromIndex(column);
             }
             return null;
         }
@@ -1015,8 +1014,8 @@ namespace RalsaTo.Addins
             {
                 var panels = this.GetVisualChildCollection<StackPanel>(grid);
 
-                var founds = panels.Where(s => s == header);
-                if (founds.Any())
+                var matches = panels.Where(s => s == header);
+                if (matches.Any())
                 {
                     return grid;
                 }

@@ -168,10 +168,10 @@ namespace RalsaTo.Addins
                         } 
                     };
                     // Show the main window of the application
-                    var wnd = new Extensions.RevitMainWindowHandle();
+                    var mainWindowHandle = new Extensions.RevitMainWindowHandle();
                     // The Revit main window becomes the owner so that the dialog stays on top of
                     // Revit and centres on it.
-                    wnd.SetAsOwnerTo(this);
+                    mainWindowHandle.SetAsOwnerTo(this);
                     var result = ShowDialog();
 
                     // ShowDialog returns false for cancel or a failed upload, and null when no
@@ -220,7 +220,7 @@ namespace RalsaTo.Addins
                     }
                     else
                     {
-                        DeleteTemporalFolder();
+                        DeleteTempDirectory();
                     }
                 }
                 return Result.Failed;
@@ -233,7 +233,7 @@ namespace RalsaTo.Addins
         /// Deletes every file, including those in subfolders, and then the folder itself; it does
         /// nothing when the folder is absent.
         /// </summary>
-        private void DeleteTemporalFolder()
+        private void DeleteTempDirectory()
         {
             if (Directory.Exists(_tempDirectory))
             {
@@ -471,7 +471,7 @@ namespace RalsaTo.Addins
         }
         #endregion
 
-        #region Export funcions
+        #region Export functions
 
         /// <summary>
         /// Each task is stamped with the current user, the target container id and local time;
@@ -479,13 +479,12 @@ namespace RalsaTo.Addins
         /// </summary>
         private _4P.UploadTask CreateNewUploadTask()
         {
-            _4P.UploadTask task = new _4P.UploadTask
+            return new _4P.UploadTask
             {
                 RevisionAuthor = Application4P.Connection.UserInfo,
                 TargetDirectory = Application4P.Connection.DocumentContainerContextID,
                 TaskCreated = DateTime.Now
             };
-            return task;
         }
 
         /// <summary>
