@@ -14,7 +14,7 @@ namespace RalsaTo.Tests
     public class PDFPrintTests
     {
         [RvtTestMethod]
-        public void TestSettings(ExternalCommandData commandData)
+        public void TestExportToPDF(ExternalCommandData commandData)
         {
             var doc = commandData.Application.ActiveUIDocument.Document;
             string tempFolder = Path.GetTempPath();
