@@ -1,12 +1,6 @@
-using RalsaTo.Extensions;
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.IO;
 using System.Linq;
-using System.Text;
-using System.Xml;
-using System.Xml.Serialization;
 
 namespace RalsaTo
 {
